@@ -1,0 +1,76 @@
+using UnityEngine;
+using System.Collections;
+using Holoville.HOTween;
+
+public class ChefFry : MonoBehaviour {
+	
+		public AudioClip Idle1,Idle2,Look,Crash,CrowdPass;
+	
+		private bool IsAnimPlaying;
+		private Gameplay gp;
+		private SoundManager SM;
+		public ParticleSystem Smoke;
+	
+
+		void Start(){
+			GameConstant.IsSpecialcharacter = false;
+			SM = Camera.main.GetComponentInChildren<SoundManager>();
+			gp = Camera.main.GetComponent<Gameplay>();
+			gp.WaterBaseMaterial.color = new Color32(10,185,255,255);
+			gp.L2RLight.enabled = true;
+			gp.L2RLight.color = new Color32(255,255,255,255);
+			gp.L2RLight.intensity = 0.4f;
+			gp.L2RLightAngle.enabled = true;
+			gp.L2RLightAngle.color = new Color32(255,255,255,255);
+			gp.L2RLightAngle.intensity = 0.3f;
+			gp.R2LLightAngle.enabled = true;
+			gp.R2LLightAngle.color = new Color32(255,255,255,255);
+			gp.R2LLightAngle.intensity = 0.55f;	
+			SM.PlayerCamLookSound = Look;
+		}
+		
+		void CharacterSound(){
+			if(!IsAnimPlaying && !Player.IsGameOver){	
+				if(Random.Range(1,3) < 2){
+					SM.SendMessage("PlayCharSound",Idle1);
+				} else{
+					SM.SendMessage("PlayCharSound",Idle2);
+				}
+			}
+			Invoke("CharacterSound",Random.Range(10,15));
+		}
+		
+		void GameStarted(){
+			SM.SendMessage("playJnnyChfPsycRckstrClbBG");
+			Invoke("CharacterSound",Random.Range(15,25));
+		}
+		
+		IEnumerator CharacterAnim(){
+			SM.SendMessage("PlayCameraLookSound",1);
+			Smoke.Play();
+			IsAnimPlaying = true;
+			float animLength = animation["LookingCamera"].length;
+			animation["LookingCamera"].speed = 0.4f;
+			animation.Play("LookingCamera");
+			yield return new WaitForSeconds(animLength+0.6f);
+			animation["LookingCamera"].speed = -0.4f;
+			animation["LookingCamera"].time = animLength;
+			animation.Play("LookingCamera");
+			Smoke.Stop();
+			yield return new WaitForSeconds(1f);
+			animation["LookingFront"].speed = 0.4f;
+			animation.Play("LookingFront");
+			IsAnimPlaying = false;
+			tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
+		}	
+		
+		void PlayerCollided(){
+			animation.Stop();
+			animation.Play("LookingFront");
+			Invoke("StopBGSound",0.3f);	
+		}
+		
+		void StopBGSound(){
+			SM.SendMessage("StopVoice");
+		}
+}

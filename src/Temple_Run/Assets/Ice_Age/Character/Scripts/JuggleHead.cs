@@ -1,0 +1,106 @@
+using UnityEngine;
+using System.Collections;
+
+
+
+
+public class JuggleHead : MonoBehaviour {
+
+	public AudioClip Idle1;
+	public AudioClip Idle2;
+	public AudioClip Look;
+	public AudioClip Crash;
+	public AudioClip CrowdPass;
+
+	private bool IsAnimPlaying;
+	private Gameplay gp;
+	private SoundManager SM;
+	
+	void Start ()
+	{
+		
+
+		GameConstant.IsSpecialcharacter = false;
+
+
+		SM  = Camera.main.GetComponentInChildren<SoundManager>();	
+		gp = Camera.main.GetComponent<Gameplay>();
+        gp.WaterBaseMaterial.color = new Color32(10, 185, 255, 255);
+
+        gp.L2RLight.enabled = true;
+        gp.L2RLight.color = new Color32(255, 255, 255, 255);
+        gp.L2RLight.intensity = 0.4f;
+
+        gp.L2RLightAngle.enabled = true;
+        gp.L2RLightAngle.color = new Color32(255, 255, 255, 255);
+        gp.L2RLightAngle.intensity = 0.3f;
+
+        gp.R2LLightAngle.enabled = true;
+        gp.R2LLightAngle.color = new Color32(255, 255, 255, 255);
+        gp.R2LLightAngle.intensity = 0.55f;
+
+		SM.PlayerCamLookSound = Look;
+
+        animation.Play("LookingFront");
+	 
+	}
+	
+	
+	
+	void CharacterSound ()
+	{
+	
+		if(!IsAnimPlaying && !Player.IsGameOver)
+			{
+				if(Random.Range(1,3) < 2)
+				{
+					SM.SendMessage("PlayCharSound",Idle1);
+				}
+				else
+				{
+					SM.SendMessage("PlayCharSound",Idle2);
+				}
+			}
+	        Invoke("CharacterSound",Random.Range(5,15));
+	}
+
+	void GameStarted ()
+	{
+		
+		SM.SendMessage("playMcCrshpdLzCtMPhnSktyft");
+        Invoke("CharacterSound", Random.Range(15, 25));
+	      
+	}
+	
+	
+	IEnumerator CharacterAnim ()
+	{
+        
+		SM.SendMessage("PlayCameraLookSound",1);
+		IsAnimPlaying = true;
+		
+		float animLength = animation["LookingCamera"].length;
+        animation["LookingCamera"].speed = 0.2f;
+		animation.Play ("LookingCamera");
+        yield return new WaitForSeconds(animLength * 5f);
+		animation["LookingCamera"].time = 0;
+		animation.Play ("LookingCamera");
+		yield return new WaitForSeconds(animLength + 0.8f);
+		
+		IsAnimPlaying = false;
+        animation.Play("LookingFront");
+		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
+	}
+	
+	void PlayerCollided ()
+	{
+        animation.Stop();
+        animation.Play("LookingFront");
+        Invoke("StopBGSound", 0.3f);
+	}
+
+    void StopBGSound()
+    {
+        SM.SendMessage("StopVoice");
+    }
+}
