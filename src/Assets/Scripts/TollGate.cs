@@ -2,6 +2,7 @@ using System;
 
 using UnityEngine;
 using Holoville.HOTween;
+using Random = UnityEngine.Random;
 
 public class TollGate : MonoBehaviour {
 	public Transform Gate;
