@@ -405,7 +405,7 @@ public class Player : MonoBehaviour
     {
         Debug.Log(".................");
         byte[] bytes = SSImage.EncodeToPNG();
-        string filename = Application.persistentDataPath + "Screenshot.png";
+        string filename = Application.persistentDataPath + "/Screenshot.png";
         System.IO.File.WriteAllBytes(filename, bytes);
     }
 
@@ -742,6 +742,13 @@ public class Player : MonoBehaviour
             }
             IsGameOver = true;
             StopSkateSound();
+        }
+        if (colll.gameObject.CompareTag("Coins"))
+        {
+            TotalCoinsCollected++;
+            GameConstant.TotalCoins++;
+            hud.SendMessage("UpdateCoins");
+            Destroy(colll.gameObject);
         }
         if (colll.gameObject.CompareTag("Crowd"))
         {

@@ -109,7 +109,7 @@ public class CharacterSelect : MonoBehaviour {
 				if(coll.name != "Locked")
 				{
 					string id;
-					if(CurrentCharacter.name == "A-5-1")
+					if(CurrentCharacter.name == "A_5_1")
 					{
 						id = "com.peltavia.skatelander.a51";
 					}
@@ -189,7 +189,7 @@ public class CharacterSelect : MonoBehaviour {
 						else
 						{
 								string id;
-								if(CurrentCharacter.name == "A-5-1")
+								if(CurrentCharacter.name == "A_5_1")
 								{
 									id = "com.peltavia.skatelander.a51";
 								}
