@@ -87,11 +87,12 @@ public static class Host
     // The other party of a contact: a shown object of that name or tag (under 'within' first), else a new one.
     static GameObject Other(Transform within, string name)
     {
-        Func<GameObject, bool> match = o => (o.name == name || o.CompareTag(name)) && o.activeInHierarchy && o != Scenes.PlayerObject || name == "Player" && o == Scenes.PlayerObject;
+        bool isTag = Tags.Contains(name);
+        Func<GameObject, bool> match = o => (isTag ? o.CompareTag(name) : o.name == name) && o.activeInHierarchy;
         GameObject g = (within == null ? null : within.GetComponentsInChildren<Transform>().Select(t => t.gameObject).FirstOrDefault(match))
             ?? Engine.Objects.FirstOrDefault(match);
         if (g != null) return g;
-        g = new GameObject(name) { tag = Tags.Contains(name) ? name : "Untagged" };
+        g = new GameObject(name) { tag = isTag ? name : "Untagged" };
         g.AddComponent<BoxCollider>();
         UnityEngine.Object.Destroy(g);
         return g;
@@ -120,6 +121,9 @@ public static class Host
             (Time.timeScale == 0 ? " (paused)" : ""));
         Console.WriteLine("Shown: " + string.Join(", ", Scenes.Parts.Where(p => p && p.activeInHierarchy && p.transform.parent != null && !p.transform.parent.name.StartsWith("Base"))
             .Select(p => p.name).Distinct()));
+        foreach (Base b in Engine.Objects.Select(o => o.GetComponent<Base>()).Where(b => b))
+            Console.WriteLine("Road " + b.name + " at x " + b.transform.position.x.ToString("0.0") + ": " +
+                string.Join(", ", b.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name)));
         foreach (tk2dTextMesh t in Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<tk2dTextMesh>()).Where(t => t && t.text != ""))
             Console.WriteLine("Text " + t.name + ": " + t.text);
         foreach (AudioSource a in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Distinct().Where(a => a.isPlaying))

@@ -95,6 +95,9 @@ public class HUD2 : MonoBehaviour {
 		if (Score > GameConstant.HighScore) {
 			GameConstant.HighScore = Score; }
 		GameConstant.GameplayCount++;
+		Invoke("ShowGameOverScreen", 1f);
+	}
+	void ShowGameOverScreen () {
 		GameOverScreen.SetActive(true);
 	}
 
