@@ -80,6 +80,7 @@ public static class Scenes
         anim.AddClip(new AnimationClip { name = "LookingCamera" }, "LookingCamera");
         prefab.AddComponent<MeshFilter>();
         prefab.AddComponent<MeshRenderer>();
+        prefab.AddComponent<BoxCollider>();
         if (script != null) Fill(prefab.AddComponent(script));
         return Engine.MakeAsset(prefab);
     }
@@ -232,7 +233,7 @@ public static class Scenes
         return part;
     }
 
-    /// <summary>A blank object with what scripts use on one: mesh, renderer, collider, rigidbody and animation.</summary>
+    /// <summary>A blank object with what scripts use on one: mesh, renderer, collider, rigidbody and animations.</summary>
     public static GameObject Part(string name, Transform parent, bool shown)
     {
         GameObject g = new GameObject(name);
@@ -242,6 +243,7 @@ public static class Scenes
         g.AddComponent<BoxCollider>();
         g.AddComponent<Rigidbody>().isKinematic = true;
         g.AddComponent<Animation>();
+        g.AddComponent<tk2dSpriteAnimator>();
         g.SetActive(shown);
         return g;
     }
