@@ -113,7 +113,11 @@ namespace UnityEngine
         }
 
         // ---- lifecycle ----
-        internal static void Created(GameObject go) { objects.Add(go); }
+        internal static void Created(GameObject go)
+        {
+            objects.Add(go);
+            go.live = !loading && deferWake == 0;
+        }
 
         internal static void Added(Component c)
         {
@@ -127,6 +131,9 @@ namespace UnityEngine
         static void Wake(List<GameObject> list)
         {
             foreach (GameObject g in list)
+            {
+                if (g.live || !g.activeInHierarchy) continue;
+                g.live = true;
                 foreach (Component c in g.components.ToArray())
                 {
                     Behaviour b = c as Behaviour;
@@ -134,12 +141,22 @@ namespace UnityEngine
                     if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
                     if (b.enabled && g.activeInHierarchy) Call(b, "OnEnable");
                 }
+            }
         }
 
-        internal static void ActivationChanged(GameObject go, bool nowActive)
+        // Tells the behaviours of an object and its children that they became active or inactive.
+        internal static void ActivationChanged(GameObject root)
         {
-            if (loading || deferWake > 0 || go.isAsset) return;
+            List<GameObject> tree = new List<GameObject>();
+            root.transform.Collect(tree);
+            foreach (GameObject g in tree) ActivationChanged(g, g.activeInHierarchy);
+        }
+
+        static void ActivationChanged(GameObject go, bool nowActive)
+        {
+            if (loading || deferWake > 0 || go.isAsset || go.live == nowActive) return;
             if (nowActive) { Wake(new List<GameObject> { go }); return; }
+            go.live = false;
             foreach (Component c in go.components.ToArray())
             {
                 Behaviour b = c as Behaviour;
@@ -418,7 +435,7 @@ namespace UnityEngine
                 List<GameObject> tree = new List<GameObject>();
                 go.transform.Collect(tree);
                 foreach (GameObject g in tree)
-                    foreach (Component comp in g.components.ToArray()) Kill(comp, g.activeInHierarchy);
+                    foreach (Component comp in g.components.ToArray()) Kill(comp, g.live);
                 if (go.transform.parentT != null) go.transform.parentT.children.Remove(go.transform);
                 go.transform.parentT = null;
                 foreach (GameObject g in tree) { g.destroyed = true; objects.Remove(g); }

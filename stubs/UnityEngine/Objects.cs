@@ -40,7 +40,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, keep, isAsset;
+        internal bool active = true, keep, isAsset, live;
         string objTag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
@@ -64,13 +64,8 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (active == value) return;
-            List<GameObject> tree = new List<GameObject>();
-            transform.Collect(tree);
-            List<bool> before = tree.ConvertAll(g => g.activeInHierarchy);
             active = value;
-            for (int i = 0; i < tree.Count; i++)
-                if (before[i] != tree[i].activeInHierarchy)
-                    Engine.ActivationChanged(tree[i], !before[i]);
+            Engine.ActivationChanged(this);
         }
 
         internal T Attach<T>(T c) where T : Component
@@ -211,17 +206,10 @@ namespace UnityEngine
 
         internal void SetParent(Transform value)
         {
-            bool wasActive = go.activeInHierarchy;
             if (parentT != null) parentT.children.Remove(this);
             parentT = value;
             if (value != null) value.children.Add(this);
-            if (wasActive != go.activeInHierarchy)
-            {
-                List<GameObject> tree = new List<GameObject>();
-                Collect(tree);
-                foreach (GameObject g in tree)
-                    if (g.active) Engine.ActivationChanged(g, !wasActive);
-            }
+            Engine.ActivationChanged(go);
         }
 
         public Transform root { get { return parentT == null ? this : parentT.root; } }
