@@ -17,13 +17,14 @@ public static class Host
         while ((line = Console.ReadLine()) != null && Command(line)) { }
     }
 
-    /// <summary>Starts the game as the player does: the Splash scene, played until it hands over to Gameplay.</summary>
+    /// <summary>Starts the game as the player does: the Splash scene, played until Gameplay shows.</summary>
     public static void Boot()
     {
         Time.timeScale = 1f;
         Scenes.Register();
         Engine.LoadScene("Splash");
         for (int i = 0; i < 50 && Engine.LoadedLevel == "Splash"; i++) Engine.Frame();
+        Engine.Frame();
     }
 
     /// <summary>Carries out one command; false on quit.</summary>
@@ -124,6 +125,8 @@ public static class Host
         foreach (Base b in Engine.Objects.Select(o => o.GetComponent<Base>()).Where(b => b))
             Console.WriteLine("Road " + b.name + " at x " + b.transform.position.x.ToString("0.0") + ": " +
                 string.Join(", ", b.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name)));
+        Console.WriteLine("Scenery: " + string.Join(", ", Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy && o.camera == null && o.GetComponents<MonoBehaviour>().Any(m =>
+            m.GetType().Assembly == typeof(Player).Assembly && !(m is Base || m is Player || m is Gameplay || m is HUD2))).Select(o => o.name + " " + o.transform.position)));
         foreach (tk2dTextMesh t in Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<tk2dTextMesh>()).Where(t => t && t.text != ""))
             Console.WriteLine("Text " + t.name + ": " + t.text);
         foreach (AudioSource a in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Distinct().Where(a => a.isPlaying))

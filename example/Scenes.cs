@@ -188,7 +188,8 @@ public static class Scenes
         Prop<TollGate>("TollGate", 12);
         Prop<PenguinLook>("Penguin", 14);
         Prop<StuntDetect>("Ramp", 16).collider.isTrigger = true;
-        MeshMerger merger = Prop<MeshMerger>("Buildings", 20, m => m.meshFilters = new MeshFilter[0]);
+        MeshMerger merger = new GameObject("Buildings").AddComponent<MeshMerger>();
+        merger.meshFilters = new MeshFilter[0];
         for (int k = 0; k < 3; k++)
             Part("Building" + k, merger.transform, true).GetComponent<MeshFilter>().mesh = new Mesh
             {
@@ -210,12 +211,11 @@ public static class Scenes
         return screen.AddComponent<T>();
     }
 
-    static T Prop<T>(string name, float x, Action<T> setup = null) where T : Component
+    static T Prop<T>(string name, float x) where T : Component
     {
         GameObject prop = Part(name, null, true);
         prop.transform.position = new Vector3(x, 0, 0);
         T script = prop.AddComponent<T>();
-        setup?.Invoke(script);
         Fill(script);
         return script;
     }
@@ -267,7 +267,11 @@ public static class Scenes
         }
         if (type == typeof(GameObject)) return Shows(Part(name, owner, false));
         if (type == typeof(Transform)) return Part(name, owner, true).transform;
-        if (typeof(Component).IsAssignableFrom(type) && type.Assembly != Game) return Part(name, owner, true).AddComponent(type);
+        if (typeof(Component).IsAssignableFrom(type) && type.Assembly != Game)
+        {
+            GameObject holder = Part(name, owner, true);
+            return holder.GetComponent(type) ?? holder.AddComponent(type);
+        }
         if (type == typeof(AudioClip)) return new AudioClip { name = name };
         if (type == typeof(Material)) return new Material { name = name };
         if (type == typeof(Mesh)) return new Mesh { name = name };

@@ -32,7 +32,7 @@ static class Session
     public static void Veteran()
     {
         Start();
-        Do("press Player LetsDoStunt", "wait 1", "hit Barriers", "wait 1.5", "press LoseScreen Retry");
+        Do("press Player LetsDoStunt", "wait 1", "hit Barriers", "wait 1.5", "press LoseScreen Retry", "wait 0.1");
     }
 
     public static string Do(params string[] commands)

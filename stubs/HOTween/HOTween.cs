@@ -88,7 +88,7 @@ namespace Holoville.HOTween
         class Prop
         {
             public PropertyInfo pi; public FieldInfo fi; public Type type;
-            public object value; public bool relative, euler, slerp;
+            public object value; public bool relative, euler, slerp; public int axis = -1;
             public float[] from, to; public Quaternion qFrom, qTo;
         }
 
@@ -151,7 +151,10 @@ namespace Holoville.HOTween
                 pr.to = (float[])pr.from.Clone();
                 ABSTweenPlugin plug = v as ABSTweenPlugin;
                 if (plug != null && plug.axis >= 0)
+                {
+                    pr.axis = plug.axis;
                     pr.to[plug.axis] = plug.endVal + (pr.relative ? pr.from[plug.axis] : 0f);
+                }
                 else
                 {
                     float[] e = ToFloats(plug != null ? plug.color : v);
@@ -181,6 +184,12 @@ namespace Holoville.HOTween
                 {
                     float[] f = new float[pr.from.Length];
                     for (int i = 0; i < f.Length; i++) f[i] = pr.from[i] + (pr.to[i] - pr.from[i]) * e;
+                    if (pr.axis >= 0)
+                    {
+                        float[] now = ToFloats(pr.pi != null ? pr.pi.GetValue(target, null) : pr.fi.GetValue(target));
+                        now[pr.axis] = f[pr.axis];
+                        f = now;
+                    }
                     if (pr.euler) v = Quaternion.Euler(f[0], f[1], f[2]);
                     else if (pr.type == typeof(Vector3)) v = new Vector3(f[0], f[1], f[2]);
                     else if (pr.type == typeof(Color)) v = new Color(f[0], f[1], f[2], f[3]);

@@ -84,6 +84,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component GetComponent(Type type) { return components.Find(c => type.IsInstanceOfType(c) && !c.destroyed); }
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+        public T[] GetComponents<T>() where T : Component { return components.FindAll(c => c is T && !c.destroyed).ConvertAll(c => (T)c).ToArray(); }
         public T GetComponentInChildren<T>() where T : Component { return transform.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : Component { return transform.GetComponentsInChildren<T>(includeInactive); }
 

@@ -1,0 +1,110 @@
+// The texts, the scenery and props of the road, and the HUD's own controls.
+using System.Linq;
+using Holoville.HOTween;
+using UnityEngine;
+using Xunit;
+
+public class SceneryTests
+{
+    [Fact]
+    public void TheHudLabelsComeFromTheEnglishTexts()
+    {
+        Session.Start("fr_FR.UTF-8");
+        Assert.Equal("Tap to play", Session.Text("HUD/Text_TapToPlay"));
+        Assert.Equal("Good Deal", Session.Text("HUD/Text_GoodDeal"));
+        Assert.Equal("Top Score", Session.Text("HUD/Text_TopHighScoreText"));
+        Session.Do("press Player LetsDoStunt", "wait 2", "hit Barriers", "wait 1.5", "press LoseScreen Retry", "wait 0.1");
+        Assert.Equal("High Score", Session.Text("HUD/Text_TopHighScoreText"));
+    }
+
+    [Fact]
+    public void ThePropsMoveOnTheirOwn()
+    {
+        Session.Veteran();
+        Transform boat = Session.Find("Boat").transform, bird = Session.Find("Bird").transform;
+        Transform man = Session.Find("Manhole/ManFromHole").transform, gate = Session.Find("TollGate/Gate").transform;
+        Transform oldMan = Session.Find("OldMan").transform;
+        Assert.DoesNotContain(Engine.Objects, o => o.name == "Penguin");
+
+        Session.Do("enter Bird Player", "wait 3");
+        Assert.True(bird.position.x < 0);
+        Assert.True(Session.Find<tk2dSpriteAnimator>("Bird/BirdAnimation").Playing);
+        float manHighest = 0;
+        for (int i = 0; i < 40; i++) { Session.Do("wait 0.1"); manHighest = System.Math.Max(manHighest, man.localPosition.y); }
+        Session.Do("wait 0.5");
+        Assert.Equal(6f, bird.position.x, 3);
+        Assert.Equal("Bird_1", Session.Find<tk2dSprite>("Bird/BirdSprite").spriteName);
+        Assert.Equal(0.15f, manHighest, 3);
+        Assert.Equal(90f, gate.localEulerAngles.x, 1);
+        Assert.Equal(-1.05f, oldMan.localPosition.z, 3);
+        Assert.Equal(180f, oldMan.localEulerAngles.y, 1);
+        for (int i = 0; i < 60 && man.localPosition.y > 0; i++) Session.Do("wait 0.1");
+        Assert.Equal(0f, man.localPosition.y, 3);
+
+        int forth = 0, turns = 0;
+        for (int i = 0; i < 120; i++)
+        {
+            float x = boat.position.x;
+            Session.Do("wait 0.5");
+            if (boat.position.x > x) forth++;
+            if (boat.position.x < x) turns++;
+        }
+        Assert.True(forth > 60);
+        Assert.True(turns >= 2);
+    }
+
+    [Fact]
+    public void TheSceneryLoopsAlongTheRoad()
+    {
+        Session.Veteran();
+        Transform trees = Session.Find("Trees").transform, waves = Session.Find("Waves").transform, glacier = Session.Find("Glacier").transform;
+        Session.Do("press HUD TapToPlay", "wait 1");
+        Assert.Equal(0f, trees.position.x, 1);
+        Assert.Equal(0.5f, waves.position.x, 1);
+        Assert.Equal(1.5f, glacier.position.x, 1);
+        Session.Do("wait 4");
+        Assert.Equal(2f, trees.position.x, 1);
+        Assert.InRange(glacier.position.y, 0.001f, 0.11f);
+
+        GameConstant.SetBool("Skaty Feet", true);
+        GameConstant.CurrentCharName = "Skaty Feet";
+        Session.Restart();
+        Transform penguin = Session.Find("Penguin").transform;
+        Session.Do("wait 0.2");
+        Vector3 away = penguin.position - Session.Player.Character.transform.position;
+        Assert.True(Vector3.Dot(penguin.rotation * new Vector3(0, 0, 1), away) > 0);
+    }
+
+    [Fact]
+    public void TheHudPausesSteersAndFadesAndTheSplashAndSceneryShowTheirModels()
+    {
+        Session.Veteran();
+        Session.Do("press HUD TapToPlay", "wait 1", "press HUD PauseGame", "wait 1");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(10, HUD2.Score);
+        Assert.True(Session.Shown("HUD/PauseScreen"));
+        Assert.False(Session.Player.PlayerAudSrc.isPlaying);
+        Session.Do("press HUD ResumeGame", "wait 1");
+        Assert.InRange(HUD2.Score, 19, 21);
+        Assert.True(Session.Player.PlayerAudSrc.isPlaying);
+
+        Session.Do("drag -10", "wait 0.3");
+        Assert.Equal(0.05f, Session.Player.transform.position.z, 3);
+        Session.Do("hover PlayButton off", "wait 0.4");
+        Assert.Equal(0f, Session.Find<tk2dSprite>("PlayButton/BlurImage").color.a, 2);
+        Session.Do("hover PlayButton on", "wait 0.4");
+        Assert.Equal(1f, Session.Find<tk2dSprite>("PlayButton/BlurImage").color.a, 2);
+
+        SkinnedMeshRenderer merged = Session.Find<SkinnedMeshRenderer>("Buildings");
+        Assert.Equal(9, merged.sharedMesh.vertices.Length);
+        Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, merged.sharedMesh.triangles);
+        Assert.Equal(3, merged.bones.Length);
+        Assert.False(Session.Find<MeshRenderer>("Buildings/Building1").enabled);
+
+        Engine.LoadScene("Splash");
+        Engine.Frame();
+        Assert.Equal(Splash.CharactersModel[0], Session.Find<MeshFilter>("Character/Model").mesh);
+        Session.Do("wait 0.06");
+        Assert.True(Session.Find("Character/Model").transform.localEulerAngles.y > 0);
+    }
+}
