@@ -128,7 +128,7 @@ public static class Host
         Console.WriteLine("Scenery: " + string.Join(", ", Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy && o.camera == null && o.GetComponents<MonoBehaviour>().Any(m =>
             m.GetType().Assembly == typeof(Player).Assembly && !(m is Base || m is Player || m is Gameplay || m is HUD2))).Select(o => o.name + " " + o.transform.position)));
         foreach (tk2dTextMesh t in Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<tk2dTextMesh>()).Where(t => t && t.text != ""))
-            Console.WriteLine("Text " + t.name + ": " + t.text);
+            Console.WriteLine("Text " + t.transform.parent?.name + "/" + t.name + ": " + t.text);
         foreach (AudioSource a in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Distinct().Where(a => a.isPlaying))
             Console.WriteLine("Sound " + a.name + ": " + a.clip.name + (a.loop ? " (loop)" : "") + " at volume " + a.volume.ToString("0.0"));
     }

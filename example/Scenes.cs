@@ -198,9 +198,10 @@ public static class Scenes
                 uv = new[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1) }, triangles = new[] { 0, 1, 2 }
             };
 
-        Fill(p, "Character", "Skateboard");
+        Fill(p, null, "Character", "Skateboard");
+        Fill(hud.GetComponent<Localization>(), hud2.Menu.transform);
         p.SSCamera.gameObject.SetActive(false);
-        foreach (Component c in new Component[] { gameplay, sound, hud2, hud.GetComponent<Localization>(), slider, store, select, xmas, hud2.GameOverScreen.GetComponent<LoseScreen>() })
+        foreach (Component c in new Component[] { gameplay, sound, hud2, slider, store, select, xmas, hud2.GameOverScreen.GetComponent<LoseScreen>() })
             Fill(c);
         foreach (MouseHoverObject m in hud.GetComponentsInChildren<MouseHoverObject>(true)) Fill(m);
     }
@@ -249,12 +250,12 @@ public static class Scenes
     }
 
     /// <summary>Gives every public field of a script that is still empty a blank named after the field.</summary>
-    public static void Fill(Component script, params string[] except)
+    public static void Fill(Component script, Transform under = null, params string[] except)
     {
         for (Type t = script.GetType(); t.Assembly == Game; t = t.BaseType)
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 if (f.GetValue(script) == null && !except.Contains(f.Name))
-                    f.SetValue(script, Blank(f.FieldType, f.Name, script.transform));
+                    f.SetValue(script, Blank(f.FieldType, f.Name, under ?? script.transform));
     }
 
     static object Blank(Type type, string name, Transform owner)

@@ -10,11 +10,11 @@ public class SceneryTests
     public void TheHudLabelsComeFromTheEnglishTexts()
     {
         Session.Start("fr_FR.UTF-8");
-        Assert.Equal("Tap to play", Session.Text("HUD/Text_TapToPlay"));
-        Assert.Equal("Good Deal", Session.Text("HUD/Text_GoodDeal"));
-        Assert.Equal("Top Score", Session.Text("HUD/Text_TopHighScoreText"));
+        Assert.Equal("Tap to play", Session.Text("Menu/Text_TapToPlay"));
+        Assert.Equal("Good Deal", Session.Text("Menu/Text_GoodDeal"));
+        Assert.Equal("Top Score", Session.Text("Menu/Text_TopHighScoreText"));
         Session.Do("press Player LetsDoStunt", "wait 2", "hit Barriers", "wait 1.5", "press LoseScreen Retry", "wait 0.1");
-        Assert.Equal("High Score", Session.Text("HUD/Text_TopHighScoreText"));
+        Assert.Equal("High Score", Session.Text("Menu/Text_TopHighScoreText"));
     }
 
     [Fact]

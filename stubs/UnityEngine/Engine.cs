@@ -393,7 +393,7 @@ namespace UnityEngine
             Assembly engine = typeof(Engine).Assembly;
             for (Type t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (t.Assembly == engine || (f.IsPublic && !f.IsNotSerialized))
+                    if (t.Assembly == engine || (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute), false)))
                         f.SetValue(dst, remap(f.GetValue(src)));
             src.CopyTo(dst, remap);
         }
