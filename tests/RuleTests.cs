@@ -7,8 +7,6 @@ using Xunit;
 
 public class RuleTests
 {
-    static void Pay(string product) { AndroidInAppPurchaseManager.instance.PayNext("com.peltavia.skatelander." + product); }
-
     [Fact]
     public void EachStuntPackDoesItsOwnStunts()
     {
@@ -112,7 +110,7 @@ public class RuleTests
         Session.Veteran();
         foreach (var (name, sku) in new[] { ("A_5_1", "a51"), ("Croc Hunter", "crochunter"), ("Al Cash Spree", "alcashspree1"), ("Lazy Cat", "lazycat1"), ("Aunt June", "auntjune") })
         {
-            Pay(sku);
+            Session.Pay(sku);
             Session.Do("press HUD OpenCharacters", "enter CharacterSelect " + name, "press CharacterSelect UseOrPurchase");
             Assert.True(GameConstant.GetBool(name), name);
             Session.Do("press CharacterSelect UseOrPurchase", "wait 1");

@@ -59,6 +59,9 @@ static class Session
         return t.gameObject;
     }
 
+    /// <summary>The test's own call that makes the billing pay for the next purchase of that product.</summary>
+    public static void Pay(string product) { AndroidInAppPurchaseManager.instance.PayNext("com.peltavia.skatelander." + product); }
+
     public static T Find<T>(string path) where T : Component { return Find(path).GetComponent<T>(); }
     public static string Text(string path) { return Find<tk2dTextMesh>(path).text; }
     public static bool Shown(string path) { return Find(path).activeInHierarchy; }

@@ -5,8 +5,6 @@ using Xunit;
 
 public class ShopTests
 {
-    static void Pay(string product) { AndroidInAppPurchaseManager.instance.PayNext("com.peltavia.skatelander." + product); }
-
     [Fact]
     public void TheStoreSellsSkateboardsAndStuntPacksForCoinsAndCoinPacksOnlyWhenPaid()
     {
@@ -33,7 +31,7 @@ public class ShopTests
         Session.Do("press Store PurchaseDealPack1");
         Assert.Equal("Purchase failed", Session.Text("Store/BottomDialogText"));
         Assert.Equal(15, GameConstant.TotalCoins);
-        Pay("coinpack1");
+        Session.Pay("coinpack1");
         Session.Do("press Store PurchaseDealPack1");
         Assert.Equal(115, GameConstant.TotalCoins);
         Assert.Equal("115", Session.Text("Store/TotalCoinsText"));
@@ -50,7 +48,7 @@ public class ShopTests
         Assert.Equal("Purchase failed", Session.Text("CharacterSelect/BottomText"));
         Assert.False(GameConstant.GetBool("Hooper"));
 
-        Pay("hooper");
+        Session.Pay("hooper");
         Session.Do("press CharacterSelect UseOrPurchase");
         Assert.True(GameConstant.GetBool("Hooper"));
         Assert.Equal("Hooper", GameConstant.CurrentCharName);
@@ -79,7 +77,7 @@ public class ShopTests
 
         Session.Do("press HUD OpenXmasShop", "enter XmasShop Snow Bro", "press XmasShop UseOrPurchase");
         Assert.Equal("Purchase failed", Session.Text("XmasShop/BottomText"));
-        Pay("snowbro");
+        Session.Pay("snowbro");
         Session.Do("press XmasShop UseOrPurchase");
         Assert.True(GameConstant.GetBool("Snow Bro"));
         Assert.Equal("Snow Bro", GameConstant.CurrentCharName);

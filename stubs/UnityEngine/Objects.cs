@@ -54,7 +54,6 @@ namespace UnityEngine
         public string tag { get { return objTag; } set { objTag = value; } }
         public bool CompareTag(string t) { return objTag == t; }
         public Transform transform { get { return (Transform)components[0]; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
@@ -93,16 +92,11 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public void SendMessage(string methodName) { Engine.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { Engine.Send(this, methodName, null, false, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.Send(this, methodName, value, true, options); }
-
-        public static GameObject Find(string name) { return Engine.Find(g => g.name == name && g.activeInHierarchy); }
-        public static GameObject FindWithTag(string tag) { return Engine.Find(g => g.CompareTag(tag) && g.activeInHierarchy); }
     }
 
     public class Component : Object
@@ -135,9 +129,6 @@ namespace UnityEngine
         public Renderer renderer { get { return go.renderer; } }
         public Rigidbody rigidbody { get { return go.rigidbody; } }
         public Collider collider { get { return go.collider; } }
-        public Camera camera { get { return go.camera; } }
-        public Light light { get { return go.light; } }
-        public AudioSource audio { get { return go.audio; } }
 
         public void SendMessage(string methodName) { go.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
@@ -177,7 +168,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, methodName, null); }
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, null, routine); }
         public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -279,6 +269,5 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
     }
 }

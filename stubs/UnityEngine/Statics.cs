@@ -10,14 +10,13 @@ namespace UnityEngine
 {
     public static class Time
     {
-        static double now, real;
+        static double now;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float time { get { return (float)now; } }
         internal static double timeAsDouble { get { return now; } }
-        public static float realtimeSinceStartup { get { return (float)real; } }
         public static int frameCount { get; private set; }
 
         internal static void Advance(float dt)
@@ -26,7 +25,6 @@ namespace UnityEngine
             unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             now += deltaTime;
-            real += dt;
         }
     }
 
@@ -37,7 +35,6 @@ namespace UnityEngine
         public static int seed { get { return seedValue; } set { seedValue = value; rng = new System.Random(value); } }
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-        public static float value { get { return (float)rng.NextDouble(); } }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -54,7 +51,6 @@ namespace UnityEngine
     {
         public static bool simulateMouseWithTouches { get; set; }
         public static Touch[] touches { get { return Engine.Touches.ToArray(); } }
-        public static int touchCount { get { return Engine.Touches.Count; } }
         public static bool GetKeyDown(KeyCode key) { return Engine.KeysDown.Contains(key); }
     }
 
@@ -99,7 +95,6 @@ namespace UnityEngine
             }
         }
 
-        public static string loadedLevelName { get { return Engine.LoadedLevel; } }
         public static void LoadLevel(string name) { Engine.LoadLevel(name); }
         public static AsyncOperation LoadLevelAsync(string name) { return Engine.LoadLevel(name); }
     }
@@ -139,7 +134,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
