@@ -31,7 +31,7 @@ public static class Scenes
 
     /// <summary>The blank objects scripts show and hide (popups, screens, scenery parts), for 'look'.</summary>
     public static readonly List<GameObject> Parts = new List<GameObject>();
-    public static GameObject PlayerObject, Hud, SoundManagerObject;
+    public static GameObject PlayerObject;
 
     public static void Register()
     {
@@ -115,13 +115,12 @@ public static class Scenes
         Gameplay gameplay = camera.AddComponent<Gameplay>();
         SoundManager sound = new GameObject("SoundManager").AddComponent<SoundManager>();
         sound.transform.parent = camera.transform;
-        SoundManagerObject = sound.gameObject;
         gameplay.Player = player;
         gameplay.SoundManager = sound.gameObject;
         p.SoundMgr = sound.gameObject;
 
         // The HUD camera: HUD2, its texts, the slider that steers, and the screens it opens.
-        GameObject hud = Hud = new GameObject("HUD");
+        GameObject hud = new GameObject("HUD");
         hud.AddComponent<Camera>();
         hud.AddComponent<tk2dCamera>();
         HUD2 hud2 = hud.AddComponent<HUD2>();
@@ -139,7 +138,7 @@ public static class Scenes
         XmasShop xmas = Screen<XmasShop>("XmasShop", hud.transform);
         hud2.XmasStore = xmas.gameObject;
         xmas.hud = hud;
-        Part("PlayButton", hud.transform, true).AddComponent<MouseHoverObject>();
+        MouseHoverObject playButton = Part("PlayButton", hud.transform, true).AddComponent<MouseHoverObject>();
 
         // The store's skateboards and the character select strip, shown by its tabs.
         store.ContentStrip = store.SkateContent = Strip("Skateboards", store.transform, StoreBoards);
@@ -201,9 +200,8 @@ public static class Scenes
         Fill(p, null, "Character", "Skateboard");
         Fill(hud.GetComponent<Localization>(), hud2.Menu.transform);
         p.SSCamera.gameObject.SetActive(false);
-        foreach (Component c in new Component[] { gameplay, sound, hud2, slider, store, select, xmas, hud2.GameOverScreen.GetComponent<LoseScreen>() })
+        foreach (Component c in new Component[] { gameplay, sound, hud2, slider, store, select, xmas, hud2.GameOverScreen.GetComponent<LoseScreen>(), playButton })
             Fill(c);
-        foreach (MouseHoverObject m in hud.GetComponentsInChildren<MouseHoverObject>(true)) Fill(m);
     }
 
     static T Screen<T>(string name, Transform parent) where T : Component
