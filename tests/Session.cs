@@ -14,6 +14,7 @@ static class Session
     /// <summary>The game's first start on a machine with no saved data.</summary>
     public static string Start(string lang = "en_US.UTF-8")
     {
+        if (data != null) Directory.Delete(data, true);
         data = Path.Combine(Path.GetTempPath(), "skatelander-tests", Guid.NewGuid().ToString("N"));
         return Restart(lang);
     }
