@@ -35,9 +35,9 @@ public class SceneryTests
         Assert.Equal(6f, bird.position.x, 3);
         Assert.Equal("Bird_1", Session.Find<tk2dSprite>("Bird/BirdSprite").spriteName);
         Assert.Equal(0.15f, manHighest, 3);
-        Assert.Equal(90f, gate.localEulerAngles.x, 1);
+        Assert.Equal(90f, gate.localRotation.eulerAngles.x, 1);
         Assert.Equal(-1.05f, oldMan.localPosition.z, 3);
-        Assert.Equal(180f, oldMan.localEulerAngles.y, 1);
+        Assert.Equal(180f, oldMan.localRotation.eulerAngles.y, 1);
         for (int i = 0; i < 60 && man.localPosition.y > 0; i++) Session.Do("wait 0.1");
         Assert.Equal(0f, man.localPosition.y, 3);
 
@@ -105,6 +105,6 @@ public class SceneryTests
         Engine.Frame();
         Assert.Equal(Splash.CharactersModel[0], Session.Find<MeshFilter>("Character/Model").mesh);
         Session.Do("wait 0.06");
-        Assert.True(Session.Find("Character/Model").transform.localEulerAngles.y > 0);
+        Assert.True(Session.Find("Character/Model").transform.localRotation.eulerAngles.y > 0);
     }
 }

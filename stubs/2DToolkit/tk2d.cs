@@ -53,11 +53,9 @@ public class tk2dSpriteAnimator : MonoBehaviour
     // The clip that plays (or last played): Play() plays it again, Play(name) changes it.
     public string ClipName { get; set; }
     public bool Playing { get; private set; }
-    // Frame the clip was started from.
-    public int StartFrame { get; private set; }
 
-    public void Play() { PlayFromFrame(0); }
-    public void Play(string clip) { ClipName = clip; PlayFromFrame(0); }
-    public void PlayFromFrame(int frame) { StartFrame = frame; Playing = true; }
+    public void Play() { Playing = true; }
+    public void Play(string clip) { ClipName = clip; Playing = true; }
+    public void PlayFromFrame(int frame) { Playing = true; }
     public void Stop() { Playing = false; }
 }

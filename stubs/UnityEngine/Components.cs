@@ -38,8 +38,6 @@ namespace UnityEngine
         public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
         public AnimationClip GetClip(string name) { return this[name]?.clip; }
         public bool isPlaying { get { return states.Exists(s => s.playing); } }
-        public bool IsPlaying(string name) { return this[name]?.playing == true; }
-        public string playingClip { get { return states.Find(s => s.playing)?.name; } }
 
         public bool Play() { return clip != null && Play(states.Find(s => s.clip == clip).name); }
         public bool Play(string name)

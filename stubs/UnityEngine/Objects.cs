@@ -205,7 +205,6 @@ namespace UnityEngine
 
         public Transform root { get { return parentT == null ? this : parentT.root; } }
         public bool IsChildOf(Transform other) { return this == other || parentT != null && parentT.IsChildOf(other); }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public Transform Find(string n) { return children.Find(c => c.name == n); }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
@@ -224,8 +223,6 @@ namespace UnityEngine
             get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
             set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p)
