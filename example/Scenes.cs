@@ -12,17 +12,17 @@ public static class Scenes
     static readonly Assembly Game = typeof(Player).Assembly;
 
     // The character scripts as class[=prefab name]; '*' marks those that set GameConstant.IsSpecialcharacter.
+    // The last nine: names the shops sell that have no script of their own, each given a like character's script (README).
     const string CharacterScripts = "A51=A_5_1;AlCashSpree=Al Cash Spree;Americanlongshire=Longshire Pig;Angel;AstroNut=Astro Nut;" +
         "AuntJune=Aunt June;BadWeather;Ballorina;*BitStern;CelebHuahua=Celeb Puppy;ChefFry=Chef Fry;ChristmasTree=Jolly Tree;" +
-        "*CowlessBoy=Cow Boy;Crackhead;Crashpad;Criskicker=Cris Kicker;Crochunter=Croc Hunter;CrooKedgRind;Drunken_Master;" +
-        "Eggplant;Fighterboar=Fighter Boar;Fupanda;GreedyCat;Grumpycat;Homerunner=Home Runner;Honeybunny;Hooper;Isabell;" +
-        "Jonnynova=Jonny Nova;JuggleHead=Juggle Head;KangFliparoo=Kang Fliparoo;*Kingpino;KungflipMaster;Ladder11;" +
+        "*CowlessBoy=Cow Boy;Crackhead;Crashpad;Criskicker=Cris Kicker;Crochunter=Croc Hunter;CrooKedgRind=Slicer Ninja;Drunken_Master=Black Ninja;" +
+        "Eggplant;Fighterboar=Fighter Boar;Fupanda;GreedyCat=Scary Cat;Grumpycat=Silly Kitty;Homerunner=Home Runner;Honeybunny=Gift Bunny;Hooper;Isabell;" +
+        "Jonnynova=Jonny Nova;JuggleHead=Juggle Head;KangFliparoo=Kang Fliparoo;*Kingpino;KungflipMaster=Dragon Master;Ladder11;" +
         "LazyCat=Lazy Cat;Lilly;*Living_Dead=Rolling Dead;Lonnie;Lovebunny=Love Bunny;Mac;*Mad_Pirskate=Mad Pirskate;*Mummy;" +
-        "*Myphone6=My Phone;NoSegRind;*Ollieonidas;Pitbull;Scarfaceplant=Scareface;*Screamer;Shuvitbaba=Shuvit Baba;*Skatan;" +
-        "*Skatelton;Skateman;SkatyFeet=Skaty Feet;SumoFeet=Sumo Feet;Tribollie=Tribal;Underdog;Vault;Wildbunny=Wild Bunny";
-    // Names that CharacterSelect and XmasShop sell and no script stands for.
-    static readonly string[] PlainCharacters = { "Iron Bot", "Pigi", "Black Ninja", "Dragon Master", "Silly Kitty", "Poop",
-        "Psyclestrong", "Scary Cat", "Revenge Bambo", "Royal Gun", "Slicer Ninja", "Gift Bunny", "Ice Champ", "Skater Santa", "Snow Bro", "Reindeer" };
+        "*Myphone6=My Phone;NoSegRind=Revenge Bambo;*Ollieonidas;Pitbull;Scarfaceplant=Scareface;*Screamer;Shuvitbaba=Shuvit Baba;*Skatan;" +
+        "*Skatelton;Skateman;SkatyFeet=Skaty Feet;SumoFeet=Sumo Feet;Tribollie=Tribal;Underdog;Vault;Wildbunny=Wild Bunny;" +
+        "ChristmasTree=Reindeer;ChristmasTree=Skater Santa;ChristmasTree=Snow Bro;Jonnynova=Psyclestrong;Eggplant=Poop;" +
+        "*Ollieonidas=Royal Gun;Americanlongshire=Pigi;Ballorina=Ice Champ;A51=Iron Bot";
     static readonly string[] EasterEggs = { "Mad Pirskate", "Fupanda", "Angel" };
     static readonly string[] Skateboards = { "Purple Agile", "Aqua Breeze", "Monster Bolt", "Futureboard", "Jolly Charm", "Random" };
     // The store's skateboard strip (x position: the price tier) and the Xmas shop's strip.
@@ -57,7 +57,6 @@ public static class Scenes
             else if (name == "Vault") splash.VaultPrefab = prefab;
             else (entry.StartsWith("*") ? special : simple).Add(prefab);
         }
-        simple.AddRange(PlainCharacters.Select(n => Character(n, null)));
         splash.SimpleCharacters = simple.ToArray();
         splash.SpecialCharacters = special.ToArray();
         splash.EasterEggCharacters = eggs.ToArray();
@@ -81,7 +80,7 @@ public static class Scenes
         prefab.AddComponent<MeshFilter>();
         prefab.AddComponent<MeshRenderer>();
         prefab.AddComponent<BoxCollider>();
-        if (script != null) Fill(prefab.AddComponent(script));
+        Fill(prefab.AddComponent(script));
         return Engine.MakeAsset(prefab);
     }
 
@@ -146,7 +145,7 @@ public static class Scenes
         store.CharacterSkate = new[] { select.gameObject, Part("CharactersTitle", store.transform, false),
             store.ContentStrip.gameObject, Part("SkateboardsTitle", store.transform, false) };
         IEnumerable<string> names = CharacterScripts.Split(';').Select(e => e.TrimStart('*').Split('=').Last())
-            .Concat(PlainCharacters).Where(n => !XmasGoods.Contains(n)).Concat(new[] { "Random", "Locked" });
+            .Where(n => !XmasGoods.Contains(n)).Concat(new[] { "Random", "Locked" });
         select.ContentStrip = Strip("Characters", select.transform, names.Select((n, i) => (n, (float)i)));
         select.EasterEggCharacters = EasterEggs.Select(n => select.ContentStrip.Find(n).gameObject).ToArray();
         xmas.ContentStrip = Strip("XmasGoods", xmas.transform, XmasGoods.Select((n, i) => (n, (float)i)));

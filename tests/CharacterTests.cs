@@ -14,15 +14,17 @@ public class CharacterTests
         foreach (GameObject c in prefabs) GameConstant.SetBool(c.name, true);
         Session.Restart();
         List<string> faults = new List<string>();
-        foreach (GameObject prefab in prefabs.Where(c => c.GetComponent<MonoBehaviour>() != null))
+        foreach (GameObject prefab in prefabs)
         {
             string name = prefab.name;
-            if (name == "Jolly Tree") Session.Do("press HUD OpenXmasShop", "enter XmasShop Jolly Tree", "press XmasShop UseOrPurchase", "wait 1");
+            if (new[] { "Jolly Tree", "Reindeer", "Skater Santa", "Snow Bro" }.Contains(name))
+                Session.Do("press HUD OpenXmasShop", "enter XmasShop " + name, "press XmasShop UseOrPurchase", "wait 1");
             else Session.Do("press HUD OpenCharacters", "enter CharacterSelect " + name, "press CharacterSelect UseOrPurchase", "wait 1");
             Gameplay gp = Session.Find<Gameplay>("Main Camera");
             AudioSource music = Session.Find<AudioSource>("SoundManager/Music"), voice = Session.Find<AudioSource>("SoundManager/Voice");
             HUD2 hud = Session.Find<HUD2>("HUD");
-            if (Session.Player.Character.GetComponent(prefab.GetComponent<MonoBehaviour>().GetType()) == null) { faults.Add(name + ": not chosen"); continue; }
+            if (GameConstant.CurrentCharName != name || Session.Player.Character.GetComponent(prefab.GetComponent<MonoBehaviour>().GetType()) == null)
+            { faults.Add(name + ": not chosen"); continue; }
             if (gp.WaterBaseMaterial.color.Equals(Color.white) && gp.L2RLight.intensity == 1f) faults.Add(name + ": no scenery set up");
             if (!music.isPlaying) faults.Add(name + ": no music");
             Session.Do("press HUD TapToPlay", "wait 10.1");

@@ -108,11 +108,12 @@ public class RuleTests
     public void CharactersAreSoldUnderTheirSkus()
     {
         Session.Veteran();
-        foreach (var (name, sku) in new[] { ("A_5_1", "a51"), ("Croc Hunter", "crochunter"), ("Al Cash Spree", "alcashspree1"), ("Lazy Cat", "lazycat1"), ("Aunt June", "auntjune") })
+        foreach (var (name, sku) in new[] { ("A_5_1", "a51"), ("Croc Hunter", "crochunter"), ("Al Cash Spree", "alcashspree1"), ("Lazy Cat", "lazycat1"), ("Aunt June", "auntjune"), ("Slicer Ninja", "slicerninja") })
         {
             Session.Pay(sku);
             Session.Do("press HUD OpenCharacters", "enter CharacterSelect " + name, "press CharacterSelect UseOrPurchase");
             Assert.True(GameConstant.GetBool(name), name);
+            Assert.Equal(name, GameConstant.CurrentCharName);
             Session.Do("press CharacterSelect UseOrPurchase", "wait 1");
         }
         Assert.Equal(503, GameConstant.TotalCoins);

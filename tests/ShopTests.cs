@@ -63,6 +63,20 @@ public class ShopTests
     }
 
     [Fact]
+    public void EveryItemOfTheCharacterStripShowsItsPriceOrUse()
+    {
+        Session.Veteran();
+        Session.Do("press HUD OpenCharacters", "wait 0.1");
+        foreach (string name in Session.Find("CharacterSelect/Characters").transform.Cast<Transform>().Select(t => t.name).ToList())
+        {
+            Session.Do("enter CharacterSelect " + name);
+            string price = Session.Text(name == "Vault" ? "CharacterSelect/VaultPriceText" : "CharacterSelect/PurchaseValue");
+            Assert.Equal(name + (name == "Locked" ? "" : GameConstant.GetBool(name) ? "Use" : " 0"), name + price);
+        }
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void TheXmasShopSellsItsSkateboardForCoinsAndItsCharactersWhenPaid()
     {
         Session.Veteran();

@@ -6,7 +6,7 @@ public static class inAppPurchases {
 		+ "a51 alcashspree1 auntjune lazycat1 ironbot pigi crackhead tribal ollieonidas jonnynova skateman ballorina blackninja celebpuppy cheffry "
 		+ "cowboy criskicker crochunter dragonmaster eggplant sillykitty homerunner hooper jugglehead kangfliparoo kingpino ladder11 lilly longshirepig lovebunny "
 		+ "myphone pitbull poop psyclestrong scarycat revengebambo rollingdead royalgun scareface screamer shuvitbaba skatan skatelton wildbunny skatyfeet "
-		+ "sliverninja sumofeet underdog isabell crashpad astronut fighterboar giftbunny icechamp bitstern badweather lonnie mummy vault "
+		+ "slicerninja sumofeet underdog isabell crashpad astronut fighterboar giftbunny icechamp bitstern badweather lonnie mummy vault "
 		+ "jollytree skatersanta snowbro";
 
 	public static void init () {

@@ -475,7 +475,7 @@ public class CharacterSelect : MonoBehaviour {
 					GameConstant.SetBool("Skaty Feet",true);
 					GameConstant.CurrentCharName = "Skaty Feet";
 				}
-				if(result.purchase.SKU == "com.peltavia.skatelander.sliverninja")
+				if(result.purchase.SKU == "com.peltavia.skatelander.slicerninja")
 				{
 					GameConstant.SetBool("Slicer Ninja",true);
 					GameConstant.CurrentCharName = "Slicer Ninja";
