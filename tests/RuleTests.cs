@@ -158,7 +158,7 @@ public class RuleTests
             ("nl_NL", "nl-NL", "Ik heb een score van {0} gehaald met Mac in #Skatelander."),
             ("pt_BR", "pt-BR", "Eu fiz {0} pontos com Mac no #Skatelander."),
             ("pl_PL", "pl-PL", "Zdobyłem {0} z Mac w #Skatelander."),
-            ("tr_TR", "tr-TR", "我在 #Skatelander 中用 Mac 獲得了 {0} 分。"),
+            ("tr_TR", "tr-TR", "#Skatelander'da Mac ile {0} puan aldım."),
             ("sv_SE", "sv-SE", "Jag fick {0} med Mac i #Skatelander."),
             ("en_GB", "en-US", "I Scored {0} with Mac in #Skatelander"),
         };

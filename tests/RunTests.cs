@@ -82,6 +82,7 @@ public class RunTests
         Session.Veteran();
         Session.Do("press HUD TapToPlay", "wait 3", "hit Ground", "wait 1.5");
         Assert.True(Session.Shown("LoseScreen"));
+        Assert.False(Session.Shown("HUD/PauseButton"));
         Assert.Equal("30", Session.Text("LoseScreen/ScoreText"));
         Assert.Equal("30", Session.Text("LoseScreen/HighScoreText"));
         Assert.Equal("CrashMain", Session.Find<AudioSource>("SoundManager/Effects").clip.name);

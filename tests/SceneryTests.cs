@@ -79,7 +79,13 @@ public class SceneryTests
     public void TheHudPausesSteersAndFadesAndTheSplashAndSceneryShowTheirModels()
     {
         Session.Veteran();
-        Session.Do("press HUD TapToPlay", "wait 1", "press HUD PauseGame", "wait 1");
+        Assert.False(Session.Shown("HUD/PauseButton"));
+        Session.Do("press HUD PauseGame", "press HUD ResumeGame", "wait 0.1");
+        Assert.False(Session.Shown("HUD/PauseScreen"));
+        Assert.False(Session.Player.PlayerAudSrc.isPlaying);
+        Session.Do("press HUD TapToPlay", "wait 1");
+        Assert.True(Session.Shown("HUD/PauseButton"));
+        Session.Do("press HUD PauseGame", "wait 1");
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(10, HUD2.Score);
         Assert.True(Session.Shown("HUD/PauseScreen"));

@@ -21,6 +21,7 @@ public class HUD2 : MonoBehaviour {
 	}
 	void Start () {
 		plyr = Camera.main.GetComponent<Gameplay>().Player;
+		PauseButton.SetActive(false);
 		UpdateCoins();
 		ShowScore();
 	}
@@ -53,6 +54,7 @@ public class HUD2 : MonoBehaviour {
 		Player.IsStuntReady = true;
 		plyr.SendMessage("PlaySkateSound");
 		Menu.SetActive(false);
+		PauseButton.SetActive(true);
 		ScheduleNextAnim();
 	}
 
@@ -63,17 +65,21 @@ public class HUD2 : MonoBehaviour {
 		GameConstant.TotalCoins += 3;
 		plyr.SendMessage("GiveStuntCoin");
 		UpdateCoins();
-		PauseButton.SetActive(true);
+		PauseButton.SetActive(!Player.IsGameOver);
 	}
 	void HidePauseButton () {
 		PauseButton.SetActive(false);
 	}
 	void PauseGame () {
+		if (!Gameplay.IsGameStarted || Player.IsGameOver) {
+			return; }
 		Time.timeScale = 0f;
 		plyr.SendMessage("PauseSkateSound", true);
 		PauseScreen.SetActive(true);
 	}
 	void ResumeGame () {
+		if (!Gameplay.IsGameStarted || Player.IsGameOver) {
+			return; }
 		Time.timeScale = 1f;
 		plyr.SendMessage("PauseSkateSound", false);
 		PauseScreen.SetActive(false);
@@ -95,6 +101,7 @@ public class HUD2 : MonoBehaviour {
 		if (Score > GameConstant.HighScore) {
 			GameConstant.HighScore = Score; }
 		GameConstant.GameplayCount++;
+		PauseButton.SetActive(false);
 		Invoke("ShowGameOverScreen", 1f);
 	}
 	void ShowGameOverScreen () {

@@ -475,8 +475,8 @@ public class Player : MonoBehaviour
         }
         else if (Application.systemLanguage == SystemLanguage.Turkish)
         {
-            shareString = "我在 #Skatelander 中用 " + GameConstant.CurrentCharName + " 獲得了 " +
-                                 HUD2.Score + " 分。";
+            shareString = "#Skatelander'da " + GameConstant.CurrentCharName + " ile " +
+                                 HUD2.Score + " puan aldım.";
         }
         else if (Application.systemLanguage == SystemLanguage.Swedish)
         {
