@@ -2,6 +2,7 @@
 // then turns each typed command into what Unity would deliver (a button's message, a contact, a touch,
 // a key) and runs the frames. See README.md for the commands.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -9,6 +10,7 @@ using UnityEngine;
 public static class Host
 {
     static readonly string[] Tags = { "Ground", "Barriers", "Crowd", "AngelHalo", "Slider", "Player", "Coins" };
+    static readonly HashSet<Transform> shownStrips = new HashSet<Transform>();
 
     public static void Main()
     {
@@ -36,7 +38,9 @@ public static class Host
         switch (w[0])
         {
             case "quit": return false;
-            case "wait": Engine.Run(float.Parse(rest)); break;
+            case "wait":
+                if (Number(rest, out float seconds)) Engine.Run(seconds); else Console.WriteLine("wait SECONDS");
+                break;
             case "look": Look(); break;
             case "press":
                 if (w.Length < 3) { Console.WriteLine("press OBJECT MESSAGE [ARG]"); break; }
@@ -47,14 +51,15 @@ public static class Host
                 break;
             case "hit":
                 GameObject other = Other(null, rest);
-                Engine.Frame(() => Scenes.PlayerObject.SendMessage("OnCollisionEnter", new Collision(other)));
+                if (Solid(other)) Engine.Frame(() => Scenes.PlayerObject.SendMessage("OnCollisionEnter", new Collision(other), SendMessageOptions.DontRequireReceiver));
                 break;
             case "enter":
             case "leave":
                 Trigger(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", w.Length > 1 ? w[1] : "", string.Join(" ", w.Skip(2)));
                 break;
             case "drag":
-                Engine.Touches.Add(new Touch(new Vector2(float.Parse(rest), 0), TouchPhase.Moved));
+                if (!Number(rest, out float dx)) { Console.WriteLine("drag DX"); break; }
+                Engine.Touches.Add(new Touch(new Vector2(dx, 0), TouchPhase.Moved));
                 Engine.Frame();
                 break;
             case "hover":
@@ -67,7 +72,35 @@ public static class Host
                 break;
             default: Console.WriteLine("Unknown command: " + w[0]); break;
         }
+        Selectors();
         return true;
+    }
+
+    // A number in the invariant culture, with no thousands separators.
+    static bool Number(string s, out float value)
+    {
+        return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+    }
+
+    // A contact reaches no object whose collider is disabled.
+    static bool Solid(GameObject g)
+    {
+        return g.collider == null || g.collider.enabled;
+    }
+
+    // Physics reports the item lying under a shop's selector as soon as its strip shows, as 'enter' does.
+    static void Selectors()
+    {
+        foreach (Transform strip in Scenes.Strips.ToArray())
+        {
+            if (!strip || !strip.gameObject.activeInHierarchy) { shownStrips.Remove(strip); continue; }
+            if (!shownStrips.Add(strip)) continue;
+            Engine.Frame(() =>
+            {
+                Transform item = strip.Cast<Transform>().FirstOrDefault(t => Math.Abs(t.localPosition.x + strip.localPosition.x) < 0.5f);
+                if (item != null) strip.parent.gameObject.SendMessage("OnTriggerEnter", item.collider, SendMessageOptions.DontRequireReceiver);
+            });
+        }
     }
 
     static object Arg(string s)
@@ -109,7 +142,7 @@ public static class Host
         if (strip != null && strip != target.transform && strip.IsChildOf(target.transform))
             strip.localPosition = new Vector3(-other.transform.localPosition.x, strip.localPosition.y, strip.localPosition.z);
         Collider collider = other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>();
-        Engine.Frame(() => target.SendMessage(message, collider));
+        if (Solid(target) && collider.enabled) Engine.Frame(() => target.SendMessage(message, collider, SendMessageOptions.DontRequireReceiver));
     }
 
     static void Look()
@@ -120,6 +153,7 @@ public static class Host
             "   Coins: " + GameConstant.TotalCoins + "   Score: " + HUD2.Score + "   High score: " + GameConstant.HighScore);
         Console.WriteLine("Run: " + (Player.IsGameOver ? "over" : Gameplay.IsGameStarted ? "going" : "not started") +
             (Time.timeScale == 0 ? " (paused)" : ""));
+        Console.WriteLine("Player at " + Scenes.PlayerObject.transform.position);
         Console.WriteLine("Shown: " + string.Join(", ", Scenes.Parts.Where(p => p && p.activeInHierarchy && p.transform.parent != null && !p.transform.parent.name.StartsWith("Base"))
             .Select(p => p.name).Distinct()));
         foreach (Base b in Engine.Objects.Select(o => o.GetComponent<Base>()).Where(b => b))

@@ -32,6 +32,8 @@ public static class Scenes
     /// <summary>The blank objects scripts show and hide (popups, screens, scenery parts), for 'look'.</summary>
     public static readonly List<GameObject> Parts = new List<GameObject>();
     public static GameObject PlayerObject;
+    /// <summary>The shops' strips, whose item at the selector (x 0 on the screen) physics reports when they show.</summary>
+    public static readonly List<Transform> Strips = new List<Transform>();
 
     public static void Register()
     {
@@ -97,7 +99,11 @@ public static class Scenes
     static void BuildGameplay()
     {
         Parts.Clear();
-        // The Player first: its Awake spawns the character that Gameplay's Awake takes.
+        Strips.Clear();
+        // The Boat before the Player, and the road, Bird and Manhole after it: the character, which starts right
+        // after the Player, sets the flags that Boat.Start resets and their Starts read.
+        GameObject boat = Part("Boat", null, true);
+        // The Player before the camera: its Awake spawns the character that Gameplay's Awake takes.
         GameObject player = PlayerObject = new GameObject("Player") { tag = "Player" };
         player.AddComponent<Rigidbody>();
         player.AddComponent<BoxCollider>();
@@ -179,7 +185,9 @@ public static class Scenes
         Prop<Trees>("Trees", 2);
         Prop<Waves>("Waves", 1);
         Prop<Glacier>("Glacier", 3);
-        Prop<Boat>("Boat", 4).SoundMgr = sound.gameObject;
+        boat.transform.position = new Vector3(4, 0, 0);
+        boat.AddComponent<Boat>().SoundMgr = sound.gameObject;
+        Fill(boat.GetComponent<Boat>());
         Prop<Bird>("Bird", 6);
         Prop<Manhole>("Manhole", 8);
         Prop<OldManWalking>("OldMan", 9).animation.AddClip(new AnimationClip { name = "Oldmanwalk" }, "Oldmanwalk");
@@ -221,6 +229,7 @@ public static class Scenes
     static Transform Strip(string name, Transform parent, IEnumerable<(string, float)> items)
     {
         Transform strip = Part(name, parent, true).transform;
+        Strips.Add(strip);
         foreach (var (item, x) in items) Part(item, strip, true).transform.localPosition = new Vector3(x, 0, 0);
         return strip;
     }

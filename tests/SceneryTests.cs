@@ -26,6 +26,7 @@ public class SceneryTests
         Transform oldMan = Session.Find("OldMan").transform;
         Assert.DoesNotContain(Engine.Objects, o => o.name == "Penguin");
 
+        Assert.Empty(Session.Do("enter TollGate Player"));
         Session.Do("enter Bird Player", "wait 3");
         Assert.True(bird.position.x < 0);
         Assert.True(Session.Find<tk2dSpriteAnimator>("Bird/BirdAnimation").Playing);
@@ -40,6 +41,8 @@ public class SceneryTests
         Assert.Equal(180f, oldMan.localRotation.eulerAngles.y, 1);
         for (int i = 0; i < 60 && man.localPosition.y > 0; i++) Session.Do("wait 0.1");
         Assert.Equal(0f, man.localPosition.y, 3);
+        Session.Do("enter Bird Player", "wait 1");
+        Assert.Equal(6f, bird.position.x, 3);
 
         int forth = 0, turns = 0;
         for (int i = 0; i < 120; i++)
@@ -51,6 +54,29 @@ public class SceneryTests
         }
         Assert.True(forth > 60);
         Assert.True(turns >= 2);
+    }
+
+    [Fact]
+    public void TheCharacterSetsUpTheSceneryOfItsFirstRun()
+    {
+        Session.Veteran();
+        foreach (var (name, bird) in new[] { ("Jolly Tree", true), ("Kingpino", false), ("Mac", true) })
+        {
+            GameConstant.SetBool(name, true);
+            GameConstant.CurrentCharName = name;
+            Session.Restart();
+            Assert.Equal(bird, Engine.Objects.Any(o => o.name == "Bird"));
+            if (name == "Jolly Tree")
+            {
+                Assert.True(Session.Shown("Base1/XmasTrees"));
+                Assert.Equal("Elf", Session.Find<MeshFilter>("Manhole/ManFromHole").mesh.name);
+            }
+        }
+        GameConstant.SetBool("Fupanda", true);
+        GameConstant.CurrentCharName = "Fupanda";
+        Session.Restart();
+        Session.Do("wait 2.1");
+        Assert.Equal("DragonBoat", Session.Find<MeshFilter>("Boat").mesh.name);
     }
 
     [Fact]
@@ -94,8 +120,17 @@ public class SceneryTests
         Assert.InRange(HUD2.Score, 19, 21);
         Assert.True(Session.Player.PlayerAudSrc.isPlaying);
 
-        Session.Do("drag -10", "wait 0.3");
+        Assert.Equal("wait SECONDS\ndrag DX\nwait SECONDS\n", Session.Do("wait x", "drag x", "wait 1,5").Replace("\r", ""));
+        Assert.InRange(HUD2.Score, 19, 21);
+        Session.Do("drag -10");
+        for (int i = 0; i < 30; i++)
+        {
+            float y = Session.Player.transform.rotation.eulerAngles.y;
+            Assert.True(y < 45 || y > 315, "turned to " + y);
+            Session.Do("wait 0.02");
+        }
         Assert.Equal(0.05f, Session.Player.transform.position.z, 3);
+        Assert.Matches(@"Player at \(-?[\d.]+, -?[\d.]+, 0\.05\)", Session.Do("look"));
         Session.Do("hover PlayButton off", "wait 0.4");
         Assert.Equal(0f, Session.Find<tk2dSprite>("PlayButton/BlurImage").color.a, 2);
         Session.Do("hover PlayButton on", "wait 0.4");

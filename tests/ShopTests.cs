@@ -77,6 +77,19 @@ public class ShopTests
     }
 
     [Fact]
+    public void EachShopsSelectorHoldsAnItemWhenTheScreenShows()
+    {
+        Session.Veteran();
+        Session.Do("press HUD OpenStore", "press Store OpenSkateboardsTab", "press Store UseOrPurchase", "wait 1");
+        Assert.Equal("Purple Agile", Session.Player.Skateboard.name);
+        Session.Do("press HUD OpenCharacters", "press CharacterSelect UseOrPurchase", "wait 1");
+        Assert.Equal("Mac", Session.Player.Character.name);
+        Session.Do("press HUD OpenXmasShop", "press XmasShop UseOrPurchase", "wait 1");
+        Assert.Equal("Jolly Charm", Session.Player.Skateboard.name);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void TheXmasShopSellsItsSkateboardForCoinsAndItsCharactersWhenPaid()
     {
         Session.Veteran();

@@ -160,6 +160,9 @@ namespace Holoville.HOTween
                     float[] e = ToFloats(plug != null ? plug.color : v);
                     for (int i = 0; i < pr.to.Length && i < e.Length; i++) pr.to[i] = e[i] + (pr.relative ? pr.from[i] : 0f);
                 }
+                // An absolute rotation turns the shortest way: each angle's change within ±180°.
+                if (pr.euler && !pr.relative)
+                    for (int i = 0; i < pr.to.Length; i++) pr.to[i] = pr.from[i] + ((pr.to[i] - pr.from[i]) % 360f + 540f) % 360f - 180f;
             }
         }
 

@@ -27,6 +27,9 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static bool loading;
         static int deferWake;
+        // The object whose Awake is running, then the last object made in it: what Awake makes is listed
+        // right after it, so that it starts right after it.
+        static GameObject spawnedAfter;
         static string pendingLevel;
         static AsyncOperation pendingOp;
         static double fixedTime;
@@ -115,7 +118,9 @@ namespace UnityEngine
         // ---- lifecycle ----
         internal static void Created(GameObject go)
         {
-            objects.Add(go);
+            int at = spawnedAfter == null ? -1 : objects.IndexOf(spawnedAfter);
+            if (at < 0) objects.Add(go);
+            else { objects.Insert(at + 1, go); spawnedAfter = go; }
             go.live = !loading && deferWake == 0;
         }
 
@@ -123,8 +128,7 @@ namespace UnityEngine
         {
             Behaviour b = c as Behaviour;
             if (b == null || loading || deferWake > 0 || !c.gameObject.activeInHierarchy) return;
-            b.awoken = true;
-            Call(b, "Awake");
+            Awake(b);
             if (b.enabled && !b.destroyed) Call(b, "OnEnable");
         }
 
@@ -138,10 +142,19 @@ namespace UnityEngine
                 {
                     Behaviour b = c as Behaviour;
                     if (b == null || b.destroyed || !g.activeInHierarchy) continue;
-                    if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
+                    if (!b.awoken) Awake(b);
                     if (b.enabled && g.activeInHierarchy) Call(b, "OnEnable");
                 }
             }
+        }
+
+        static void Awake(Behaviour b)
+        {
+            GameObject outer = spawnedAfter;
+            spawnedAfter = b.gameObject;
+            b.awoken = true;
+            Call(b, "Awake");
+            if (outer == null || spawnedAfter == b.gameObject) spawnedAfter = outer;
         }
 
         // Tells the behaviours of an object and its children that they became active or inactive.
