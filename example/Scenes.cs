@@ -186,8 +186,9 @@ public static class Scenes
         Prop<Waves>("Waves", 1);
         Prop<Glacier>("Glacier", 3);
         boat.transform.position = new Vector3(4, 0, 0);
-        boat.AddComponent<Boat>().SoundMgr = sound.gameObject;
-        Fill(boat.GetComponent<Boat>());
+        Boat boatScript = boat.AddComponent<Boat>();
+        boatScript.SoundMgr = sound.gameObject;
+        Fill(boatScript);
         Prop<Bird>("Bird", 6);
         Prop<Manhole>("Manhole", 8);
         Prop<OldManWalking>("OldMan", 9).animation.AddClip(new AnimationClip { name = "Oldmanwalk" }, "Oldmanwalk");

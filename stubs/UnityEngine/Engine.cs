@@ -27,8 +27,8 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static bool loading;
         static int deferWake;
-        // The object whose Awake is running, then the last object made in it: what Awake makes is listed
-        // right after it, so that it starts right after it.
+        // The object whose Awake is running, then the last object made in it: what an Awake makes is listed
+        // right after its maker, so that it starts right after it.
         static GameObject spawnedAfter;
         static string pendingLevel;
         static AsyncOperation pendingOp;
@@ -154,7 +154,7 @@ namespace UnityEngine
             spawnedAfter = b.gameObject;
             b.awoken = true;
             Call(b, "Awake");
-            if (outer == null || spawnedAfter == b.gameObject) spawnedAfter = outer;
+            spawnedAfter = outer;
         }
 
         // Tells the behaviours of an object and its children that they became active or inactive.
