@@ -1,4 +1,4 @@
-// Every character prefab can be chosen and played: scenery, music, its look at the camera, its crash.
+// Every character prefab can be chosen and played: scenery, music, its look at the camera, its idle voice, its crash.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -31,6 +31,11 @@ public class CharacterTests
             bool looked = false;
             for (int i = 0; i < 40 && !looked; i++) { Session.Do("wait 0.5"); looked = hud.IsInvoking("NextCharacterAnim"); }
             if (!looked && !name.ToLower().Contains("bunny")) faults.Add(name + ": CharacterAnim never scheduled the next one");
+            hud.CancelInvoke("NextCharacterAnim");
+            voice.Stop();
+            bool idle = false;
+            for (int i = 0; i < 130 && !idle; i++) { Session.Do("wait 0.2"); idle = voice.isPlaying; }
+            if (!idle && looked && name != "My Phone" && name != "Screamer") faults.Add(name + ": no idle voice after the look");
             Session.Do("hit Barriers", "wait 0.5");
             if (voice.isPlaying && name != "Fighter Boar" && name != "Pitbull") faults.Add(name + ": voice goes on after the crash");
             Session.Do("wait 1", "press LoseScreen Retry");

@@ -33,8 +33,8 @@ public class Mummy : MonoBehaviour
         gp.L2RLight.color = new Color32(048, 63, 212, 255);
         gp.L2RLight.intensity = 0.8f;
         gp.L2RLightAngle.enabled = true;
-        gp.R2LLightAngle.color = new Color32(20, 125, 200, 255);
-        gp.R2LLightAngle.intensity = 0.9f;
+        gp.L2RLightAngle.color = new Color32(20, 125, 200, 255);
+        gp.L2RLightAngle.intensity = 0.9f;
         gp.R2LLightAngle.enabled = true;
         gp.R2LLightAngle.color = new Color32(255, 255, 255, 255);
         gp.R2LLightAngle.intensity = 0.3f;

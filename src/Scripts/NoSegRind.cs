@@ -57,8 +57,8 @@ public class NoSegRind : MonoBehaviour
             {
                 SM.SendMessage("PlayCharSound", (AudioClip)(Idle2));
             }
-            Invoke("CharacterSound", (float)Random.Range(3, 5));
         }
+        Invoke("CharacterSound", (float)Random.Range(3, 5));
     }
 
 
@@ -83,6 +83,7 @@ public class NoSegRind : MonoBehaviour
         animation["LookingCamera"].time = animLength;
         animation.Play("LookingCamera");
         yield return new WaitForSeconds((float)(1f));
+        IsAnimPlaying = false;
         tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
     }
 

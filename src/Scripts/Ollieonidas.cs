@@ -81,6 +81,7 @@ public class Ollieonidas : MonoBehaviour
 
         Spear.SetActive(true);
         animation.Play("LookingFront");
+        IsAnimPlaying = false;
         tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
     }
 

@@ -53,8 +53,8 @@ public class Skatan : MonoBehaviour
 			{
 				SM.SendMessage("PlayCharSound",Idle2);
 			}
-		Invoke("CharacterSound", Random.Range(3,5));
 		}
+		Invoke("CharacterSound", Random.Range(3,5));
 	}
 	
 	void GameStarted()
@@ -78,7 +78,7 @@ public class Skatan : MonoBehaviour
 		animation["LookingCamera"].speed = -0.6f;
 		animation["LookingCamera"].time = animLength ;
 		animation.Play("LookingCamera");
-
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 	

@@ -60,6 +60,7 @@ public class Skateman : MonoBehaviour
 	
 	IEnumerator CharacterAnim()
 	{
+		IsAnimPlaying = true;
 		float animLength = animation["LookingCamera"].length;
 		animation["LookingCamera"].speed = 0.6f;
 		animation.Play("LookingCamera");

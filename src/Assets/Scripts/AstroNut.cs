@@ -46,6 +46,7 @@ public class AstroNut : MonoBehaviour {
 	}
 	void GameStarted(){
 		SM.SendMessage("playAstroNutBG");
+		Invoke("CharacterSound",Random.Range(3,5));
 	}
 	IEnumerator CharacterAnim(){
 		SM.SendMessage("PlayCameraLookSound",1);

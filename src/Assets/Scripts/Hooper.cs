@@ -43,6 +43,7 @@ public class Hooper : MonoBehaviour {
 	}
 	void GameStarted(){
 		SM.SendMessage("playSportsBG");
+		Invoke ("CharacterSound",Random.Range(3,5));
 	}
 	IEnumerator CharacterAnim(){
 		SM.SendMessage("PlayCameraLookSound",1);

@@ -75,6 +75,7 @@ public class LazyCat : MonoBehaviour {
 
 		SleepImage.gameObject.SetActive(false);
 		Holoville.HOTween.HOTween.Kill(SleepImage.transform);
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 }

@@ -68,6 +68,7 @@ public class Living_Dead : MonoBehaviour {
 		animation.Play("LookingCamera");
 		yield return new WaitForSeconds(animLength + 1f);
 		animation.Play("LookingFront");
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 	

@@ -58,6 +58,7 @@ public class Mad_Pirskate : MonoBehaviour {
 	
 	void GameStarted() {
 		SM.SendMessage("PlayMadPirskateBG");
+		Invoke("CharacterSound", Random.Range(15,20));
 	}
 	
 	IEnumerator CharacterAnim() {

@@ -64,6 +64,7 @@ public class A51 : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		AlienLights[0].SetActive(true);
 		AlienLights[1].SetActive(true);
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 	IEnumerator PlayerCollided () {

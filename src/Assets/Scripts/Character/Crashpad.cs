@@ -62,6 +62,7 @@ public class Crashpad : MonoBehaviour
 	private void GameStarted()
 	{
 		SM.SendMessage("playMcCrshpdLzCtMPhnSktyft");
+		Invoke("CharacterSound", UnityEngine.Random.Range(5, 15));
 	}
 
 	private IEnumerator CharacterAnim()

@@ -64,10 +64,10 @@ public class SumoFeet : MonoBehaviour
             {
                 SM.SendMessage("PlayCharSound", Idle2);
             }
-
-            //schedule for looping sound
-            Invoke("CharacterSound", Random.Range(3, 5));
         }
+
+        //schedule for looping sound
+        Invoke("CharacterSound", Random.Range(3, 5));
 	}
 	
 	void GameStarted()
@@ -96,7 +96,7 @@ public class SumoFeet : MonoBehaviour
         SM.SendMessage("PlayCameraLookSound", 1);       //play character camera look upper voice
         yield return new WaitForSeconds(1f);
         animation.Play("LookingFront");
-
+        IsAnimPlaying = false;
         tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
     }
 	

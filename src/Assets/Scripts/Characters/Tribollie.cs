@@ -78,6 +78,7 @@ public class Tribollie : MonoBehaviour
 	void GameStarted()
 	{
 		SM.SendMessage("PlayTribalIdle");
+		Invoke("CharacterSound",Random.Range(3,5));
 		
 		//Leaves animation
 		LeavesAnimation[0].gameObject.SetActive(true);

@@ -50,8 +50,8 @@ public class Pitbull : MonoBehaviour {
 			}else{
 				SM.SendMessage("PlayCharSound",Idle2);
 			}
-			Invoke("CharacterSound",UnityEngine.Random.Range(5,15));
 		}
+		Invoke("CharacterSound",UnityEngine.Random.Range(5,15));
 	}
 	void GameStarted()
 	{

@@ -62,13 +62,13 @@ public class Kingpino : MonoBehaviour {
 					SM.SendMessage("PlayCharSound",Idle2);
 				}
 			}
-	        Invoke("CharacterSound",Random.Range(3,5));
+		Invoke("CharacterSound",Random.Range(3,5));
 	}
 
 	void GameStarted ()
 	{
 		SM.SendMessage("playOlliRoyalKingBG");
-	      
+		Invoke("CharacterSound",Random.Range(3,5));
 	}
 	
 	

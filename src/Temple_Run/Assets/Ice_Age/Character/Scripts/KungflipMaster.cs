@@ -99,7 +99,7 @@ public class KungflipMaster : MonoBehaviour {
 		animation.Play ("LookingCamera");
 		
 		yield return new WaitForSeconds(1f);
-
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 	

@@ -102,6 +102,7 @@ public class Ladder11 : MonoBehaviour {
 		animation["LookingCamera"].speed = -0.6f;
 		animation["LookingCamera"].time = animLength;
 		animation.Play ("LookingCamera");
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 	
