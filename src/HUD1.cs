@@ -19,8 +19,8 @@ public class HUD1 : MonoBehaviour {
 			if(Input.touches[0].phase == TouchPhase.Moved) {
 				float Deltatime = Input.touches[0].deltaPosition.x * 0.5f * Time.deltaTime;
 				
-				if(Slider.localPosition.x > -1f)
-				if(Slider.localPosition.x < -0.3f) {
+				if(Slider.localPosition.x > -1f || Deltatime > 0f)
+				if(Slider.localPosition.x < -0.3f || Deltatime < 0f) {
 					Slider.Translate(new Vector3(Deltatime, 0f, 0f));
 				}
 				

@@ -86,6 +86,8 @@ public class RunTests
         Assert.Equal("30", Session.Text("LoseScreen/ScoreText"));
         Assert.Equal("30", Session.Text("LoseScreen/HighScoreText"));
         Assert.Equal("CrashMain", Session.Find<AudioSource>("SoundManager/Effects").clip.name);
+        Session.Do("wait 3");
+        Assert.Equal(2, GameConstant.GameplayCount);
 
         Session.Do("press LoseScreen Retry", "press HUD TapToPlay", "wait 1", "hit Barriers", "wait 1.5");
         Assert.True(Session.Shown("LoseScreen"));

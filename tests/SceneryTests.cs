@@ -27,8 +27,9 @@ public class SceneryTests
         Assert.DoesNotContain(Engine.Objects, o => o.name == "Penguin");
 
         Assert.Empty(Session.Do("enter TollGate Player"));
-        Session.Do("enter Bird Player", "wait 3");
+        Session.Do("enter Bird Player", "wait 3", "enter Bird Player");
         Assert.True(bird.position.x < 0);
+        Assert.False(Session.Find<AudioSource>("SoundManager/Effects").isPlaying);
         Assert.True(Session.Find<tk2dSpriteAnimator>("Bird/BirdAnimation").Playing);
         float manHighest = 0;
         for (int i = 0; i < 40; i++) { Session.Do("wait 0.1"); manHighest = System.Math.Max(manHighest, man.localPosition.y); }
@@ -42,7 +43,9 @@ public class SceneryTests
         for (int i = 0; i < 60 && man.localPosition.y > 0; i++) Session.Do("wait 0.1");
         Assert.Equal(0f, man.localPosition.y, 3);
         Session.Do("enter Bird Player", "wait 1");
-        Assert.Equal(6f, bird.position.x, 3);
+        Assert.True(bird.position.x < 6f);
+        man.parent.gameObject.SetActive(false);
+        Assert.False(man.parent.GetComponent<Manhole>().IsInvoking("ManOut") || man.parent.GetComponent<Manhole>().IsInvoking("ManIn"));
 
         int forth = 0, turns = 0;
         for (int i = 0; i < 120; i++)

@@ -50,6 +50,7 @@ public class Base : MonoBehaviour {
 			GetComponent<BoxCollider>().enabled = true;
 			KingsObjects.SetActive(true); }
 		if (GameConstant.CurrentCharName == "Isabell") {
+			IsIsabell = true;
 			IsabellFans.SetActive(true); }
 		
 		if (GarbageBox != null && HUD2.Score > Random.Range(100,300) && !GameConstant.GetBool("Fupanda") && LoseScreen.EasterEggCharacter != "Fupanda") {

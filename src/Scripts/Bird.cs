@@ -28,5 +28,6 @@ public class Bird : MonoBehaviour {
 		BirdAnimation.Stop();
 		BirdSprite.SetSprite("Bird_1");
 		transform.localPosition = OriginalPosition;
+		GetComponent<BoxCollider>().enabled = true;
 	}
 }

@@ -124,7 +124,7 @@ public class Player : MonoBehaviour
                         (GameObject)Instantiate(Splash.Vault);
                     temp123.transform.parent = transform;
                     Character = temp123;
-                    Character.name = Splash.AlCashSpree.name;
+                    Character.name = Splash.Vault.name;
                     temp123.transform.localPosition = Vector3.zero;
                 }
                 else
@@ -393,7 +393,8 @@ public class Player : MonoBehaviour
             SSImage.ReadPixels(new Rect(0f, 0f, Screen.width, Screen.height), 0, 0);
             SSImage.Apply(false);
             RenderTexture.active = null;
-            Camera.main.targetTexture = null;
+            SSCamera.targetTexture = null;
+            Destroy(renderTex);
             SSCamera.gameObject.SetActive(false);
             ScreenShotImage.renderer.material.mainTexture = SSImage;
             ShareScreenShotImage.renderer.material.mainTexture = SSImage;
@@ -566,7 +567,8 @@ public class Player : MonoBehaviour
                 StartCoroutine("GameActuallyEnded");
 
             RewindTimerBar.dimensions = new Vector2(455, 40);
-            InvokeRepeating("CountdownTimer", 0.1f, 0.1f);
+            if (RewindPopup.activeSelf)
+                InvokeRepeating("CountdownTimer", 0.1f, 0.1f);
             RewindTimerBar.color = new Color32(254, 218, 25, 255);
             HOTween.To(RewindTimerBar, 3, new TweenParms().Prop("color", new PlugColor(new Color32(254, 39, 25, 255)), false).Ease(EaseType.Linear));
 
@@ -618,7 +620,8 @@ public class Player : MonoBehaviour
                 StartCoroutine("GameActuallyEnded");
 
             RewindTimerBar.dimensions = new Vector2(455, 40);
-            InvokeRepeating("CountdownTimer", 0.1f, 0.1f);
+            if (RewindPopup.activeSelf)
+                InvokeRepeating("CountdownTimer", 0.1f, 0.1f);
             RewindTimerBar.color = new Color32(254, 218, 25, 255);
             HOTween.To(RewindTimerBar, 3, new TweenParms().Prop("color", new PlugColor(new Color32(254, 39, 25, 255)), false).Ease(EaseType.Linear));
 
@@ -887,6 +890,7 @@ public class Player : MonoBehaviour
         IsRewinding = false;
         IsGameOver = false;
         IsInWater = false;
+        IsTakingSS = false;
         rigidbody.isKinematic = false;
         RewindImage.gameObject.SetActive(false);
         RewindImage.localPosition = new Vector3(0f, -5.5f, -5f);

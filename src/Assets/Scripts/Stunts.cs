@@ -153,7 +153,7 @@ public class Stunts : MonoBehaviour {
 			HOTween.To(Character.transform,0.5f,new TweenParms().Prop("localRotation",Quaternion.Euler(0f,350f,0f),true).Ease(EaseType.EaseOutExpo).UpdateType(UpdateType.TimeScaleIndependentUpdate));
 			HOTween.To(Character.transform,0.3f,new TweenParms().Prop("localRotation",Quaternion.Euler(0f,-90f,0f),false).Ease(EaseType.Linear).UpdateType(UpdateType.TimeScaleIndependentUpdate).Loops(2,LoopType.Yoyo).Delay(0.3f));
 			HOTween.To(Skateboard.transform,0.3f,new TweenParms().Prop("localRotation",Quaternion.Euler(0f,90f,0f),false).Ease(EaseType.Linear).Loops(2,LoopType.Yoyo).Delay(0.3f).UpdateType(UpdateType.TimeScaleIndependentUpdate).OnComplete(tk2dCamera.Instance.gameObject,"StuntIsOver"));
-			HOTween.To(Character.transform,0.1f,new TweenParms().Prop("localRotation",Quaternion.Euler(0f,0f,0f),false).Ease(EaseType.EaseOutExpo).Delay(1f));
+			HOTween.To(Character.transform,0.1f,new TweenParms().Prop("localRotation",Quaternion.Euler(0f,0f,0f),false).Ease(EaseType.EaseOutExpo).Delay(1f).UpdateType(UpdateType.TimeScaleIndependentUpdate));
 		}else if(StuntID==22){
 			StuntName="Triple Windmill";
 			HOTween.To(Character.transform,0.3f,new TweenParms().Prop("localPosition",new PlugVector3Y(0.5f),true).Ease(EaseType.EaseOutExpo).Loops(2,LoopType.Yoyo).UpdateType(UpdateType.TimeScaleIndependentUpdate));

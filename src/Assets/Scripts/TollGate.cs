@@ -17,6 +17,8 @@ public class TollGate : MonoBehaviour {
 	}
 
 	void OnDisable () {
+		CancelInvoke("CloseGate");
+		HOTween.Kill(Gate);
 		Gate.transform.localRotation=Quaternion.Euler(90,0,0);
 	}
 }

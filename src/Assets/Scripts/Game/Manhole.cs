@@ -30,6 +30,8 @@ public class Manhole : MonoBehaviour
 		Invoke("ManOut",UnityEngine.Random.Range(2,5));
 	}
 	void OnDisable(){
+		CancelInvoke("ManOut");
+		CancelInvoke("ManIn");
 		HOTween.Kill(ManFromHole);
 		ManFromHole.localPosition = new Vector3(0,0,0);
 	}
