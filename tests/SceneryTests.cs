@@ -44,8 +44,9 @@ public class SceneryTests
         Assert.Equal(0f, man.localPosition.y, 3);
         Session.Do("enter Bird Player", "wait 1");
         Assert.True(bird.position.x < 6f);
-        man.parent.gameObject.SetActive(false);
-        Assert.False(man.parent.GetComponent<Manhole>().IsInvoking("ManOut") || man.parent.GetComponent<Manhole>().IsInvoking("ManIn"));
+        Manhole hole = man.parent.GetComponent<Manhole>();
+        hole.gameObject.SetActive(false);
+        Assert.False(hole.IsInvoking("ManOut") || hole.IsInvoking("ManIn"));
 
         int forth = 0, turns = 0;
         for (int i = 0; i < 120; i++)

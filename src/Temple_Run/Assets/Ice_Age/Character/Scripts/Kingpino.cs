@@ -62,7 +62,7 @@ public class Kingpino : MonoBehaviour {
 					SM.SendMessage("PlayCharSound",Idle2);
 				}
 			}
-		Invoke("CharacterSound",Random.Range(3,5));
+	        Invoke("CharacterSound",Random.Range(3,5));
 	}
 
 	void GameStarted ()
