@@ -49,45 +49,45 @@ public class Mummy : MonoBehaviour
         {
             if (Random.Range(1, 3) < 2)
             {
-                SM.SendMessage("PlayCharSound", (AudioClip)(Idle1));
+                SM.SendMessage("PlayCharSound", Idle1);
             }
             else
             {
-                SM.SendMessage("PlayCharSound", (AudioClip)(Idle2));
+                SM.SendMessage("PlayCharSound", Idle2);
             }
         }
-        Invoke("CharacterSound", (float)Random.Range(5, 15));
+        Invoke("CharacterSound", Random.Range(5, 15));
     }
 
 
     void GameStarted()
     {
         SM.SendMessage("playZmSkltonScrmrSkatnMumyScarBG");
-        Invoke("CharacterSound", (float)Random.Range(10, 20));
+        Invoke("CharacterSound", Random.Range(10, 20));
     }
 
 
     IEnumerator<WaitForSeconds> CharacterAnim()
     {
-        SM.SendMessage("PlayCameraLookSound", (float)(0.4f));
+        SM.SendMessage("PlayCameraLookSound", 0.4f);
         IsAnimPlaying = true;
         float animLength = animation["LookingCamera"].length;
-        yield return new WaitForSeconds((float)(0.4f));
+        yield return new WaitForSeconds(0.4f);
         animation["LookingCamera"].speed = 0.1f;
         animation.Play("LookingCamera");
-        yield return new WaitForSeconds((float)(animLength * 10f));
+        yield return new WaitForSeconds(animLength * 10f);
         animation["LookingCamera"].speed = -0.1f;
         animation["LookingCamera"].time = animLength;
         animation.Play("LookingCamera");
         IsAnimPlaying = false;
-        yield return new WaitForSeconds((float)(animLength));
+        yield return new WaitForSeconds(animLength);
         animation.Play("LookingFront");
         tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
     }
 
     void PlayerCollided()
     {
-        Invoke("StopBGSound", (float)0.3f);
+        Invoke("StopBGSound", 0.3f);
     }
 
 

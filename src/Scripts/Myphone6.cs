@@ -62,20 +62,20 @@ public class Myphone6 : MonoBehaviour
         if (GameConstant.IsSoundEnabled)
             Handheld.Vibrate();
         Glowing.gameObject.SetActive(true);
-        InvokeRepeating("FlashScreen", (float)(0f), 0.2f);
-        yield return new WaitForSeconds((float)(animLength + 0.3f));
+        InvokeRepeating("FlashScreen", 0f, 0.2f);
+        yield return new WaitForSeconds(animLength + 0.3f);
         Glowing.gameObject.SetActive(false);
         animation["LookingCamera"].speed = -0.6f;
         animation["LookingCamera"].time = animLength;
         animation.Play("LookingCamera");
-        yield return new WaitForSeconds((float)(animLength + 1f));
+        yield return new WaitForSeconds(animLength + 1f);
         CancelInvoke("FlashScreen");
         tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
     }
 
     void PlayerCollided()
     {
-        Invoke("StopBGSound", (float)0.3f);
+        Invoke("StopBGSound", 0.3f);
     }
 
 

@@ -51,21 +51,21 @@ public class NoSegRind : MonoBehaviour
         {
             if (Random.Range(1, 3) < 2)
             {
-                SM.SendMessage("PlayCharSound", (AudioClip)(Idle1));
+                SM.SendMessage("PlayCharSound", Idle1);
             }
             else
             {
-                SM.SendMessage("PlayCharSound", (AudioClip)(Idle2));
+                SM.SendMessage("PlayCharSound", Idle2);
             }
         }
-        Invoke("CharacterSound", (float)Random.Range(3, 5));
+        Invoke("CharacterSound", Random.Range(3, 5));
     }
 
 
     void GameStarted()
     {
         SM.SendMessage("PlayChineseBG");
-        Invoke("CharacterSound", (float)Random.Range(3, 5));
+        Invoke("CharacterSound", Random.Range(3, 5));
     }
 
 
@@ -77,12 +77,12 @@ public class NoSegRind : MonoBehaviour
         animation["LookingCamera"].speed = 0.2f;
         animation.Play("LookingCamera");
 
-        yield return new WaitForSeconds((float)(animLength + 1f));
+        yield return new WaitForSeconds(animLength + 1f);
 
         animation["LookingCamera"].speed = -0.2f;
         animation["LookingCamera"].time = animLength;
         animation.Play("LookingCamera");
-        yield return new WaitForSeconds((float)(1f));
+        yield return new WaitForSeconds(1f);
         IsAnimPlaying = false;
         tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
     }
@@ -90,7 +90,7 @@ public class NoSegRind : MonoBehaviour
     void PlayerCollided()
     {
         animation.Play("LookingFront");
-        Invoke("StopBGSound", (float)0.3f);
+        Invoke("StopBGSound", 0.3f);
     }
 
 

@@ -50,7 +50,7 @@ public class Ollieonidas : MonoBehaviour
     {
         if (!IsAnimPlaying && !Player.IsGameOver)
         {
-            SM.SendMessage("PlayCharSound", (AudioClip)(Idle2));
+            SM.SendMessage("PlayCharSound", Idle2);
         }
         Invoke("CharacterSound", Random.Range(5, 15));
     }
@@ -70,14 +70,14 @@ public class Ollieonidas : MonoBehaviour
         IsAnimPlaying = true;
         gp.SendMessage("CameraFlashAnim");
         yield return new WaitForSeconds(0.1f);
-        SM.SendMessage("PlayCharSound", (AudioClip)(Idle1));
+        SM.SendMessage("PlayCharSound", Idle1);
         yield return new WaitForSeconds(0.4f);
         SM.SendMessage("PlayCameraLookSound", 1);
         float animLength = animation["LookingCamera"].length;
         animation["LookingCamera"].speed = 0.6f;
         animation.Play("LookingCamera");
         
-        yield return new WaitForSeconds((float)(animLength + 1f));
+        yield return new WaitForSeconds(animLength + 1f);
 
         Spear.SetActive(true);
         animation.Play("LookingFront");
@@ -89,7 +89,7 @@ public class Ollieonidas : MonoBehaviour
     {
         animation.Stop();
         animation.Play("LookingFront");
-        Invoke("StopBGSound", (float)0.3f);
+        Invoke("StopBGSound", 0.3f);
     }
 
 

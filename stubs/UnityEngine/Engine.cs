@@ -396,7 +396,7 @@ namespace UnityEngine
                 pairs.Add((c, copy));
             }
             foreach (Transform child in st.children)
-                ((GameObject)CloneTree(child.gameObject, map, pairs)).transform.SetParent(t);
+                CloneTree(child.gameObject, map, pairs).transform.SetParent(t);
             return g;
         }
 

@@ -384,7 +384,7 @@ public class Player : MonoBehaviour
                 SSCamera.transform.localRotation = Quaternion.Euler(15, 292, 7.5f);
             }
             SSImage = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
-            RenderTexture renderTex = new RenderTexture((int)Screen.width, (int)Screen.height, 24);
+            RenderTexture renderTex = new RenderTexture(Screen.width, Screen.height, 24);
             SSCamera.transform.parent = null;
 
             SSCamera.targetTexture = renderTex;

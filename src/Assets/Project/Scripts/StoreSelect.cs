@@ -139,8 +139,8 @@ public class StoreSelect : MonoBehaviour {
         
         if (!Holoville.HOTween.HOTween.IsTweening(Off20))
         {
-            Holoville.HOTween.HOTween.To(Off20, 0.6f, new TweenParms().Prop("localScale", (Vector3)new Vector3(1.1f, 1.1f, 1.1f), false).Ease(EaseType.EaseOutBounce).Loops(-1, LoopType.Yoyo));
-            Holoville.HOTween.HOTween.To(Off40, 0.6f, new TweenParms().Prop("localScale", (Vector3)new Vector3(1.1f, 1.1f, 1.1f), false).Ease(EaseType.EaseOutBounce).Loops(-1, LoopType.Yoyo));
+            Holoville.HOTween.HOTween.To(Off20, 0.6f, new TweenParms().Prop("localScale", new Vector3(1.1f, 1.1f, 1.1f), false).Ease(EaseType.EaseOutBounce).Loops(-1, LoopType.Yoyo));
+            Holoville.HOTween.HOTween.To(Off40, 0.6f, new TweenParms().Prop("localScale", new Vector3(1.1f, 1.1f, 1.1f), false).Ease(EaseType.EaseOutBounce).Loops(-1, LoopType.Yoyo));
         }
 
         TextsDealsPrice[0].text = AndroidInAppPurchaseManager.instance.inventory.GetProductDetails("com.peltavia.skatelander.coinpack1").priceCurrencyCode.ToString() + " " + AndroidInAppPurchaseManager.instance.inventory.GetProductDetails("com.peltavia.skatelander.coinpack1").price.ToString();
