@@ -99,49 +99,45 @@ public class Player : MonoBehaviour
             if (GameConstant.IsRandomCharacterSelected)
             {
                 int indx = UnityEngine.Random.Range(0, Splash.UnlockedCharacters.Count);
-                GameObject temp12 =
+                Character =
                     (GameObject)Instantiate(Splash.UnlockedCharacters[indx]);
-                temp12.transform.parent = transform;
-                Character = temp12;
+                Character.transform.parent = transform;
                 Character.transform.name = Splash.UnlockedCharacters[indx].name;
                 GameConstant.CurrentCharName = Splash.UnlockedCharacters[indx].name;
-                temp12.transform.localPosition = Vector3.zero;
+                Character.transform.localPosition = Vector3.zero;
             }
             else
             {
                 if (GameConstant.CurrentCharName == "Al Cash Spree")
                 {
-                    GameObject temp1 =
+                    Character =
                         (GameObject)Instantiate(Splash.AlCashSpree);
-                    temp1.transform.parent = transform;
-                    Character = temp1;
+                    Character.transform.parent = transform;
                     Character.name = Splash.AlCashSpree.name;
-                    temp1.transform.localPosition = Vector3.zero;
+                    Character.transform.localPosition = Vector3.zero;
                 }
                 else if (GameConstant.CurrentCharName == "Vault")
                 {
-                    GameObject temp123 =
+                    Character =
                         (GameObject)Instantiate(Splash.Vault);
-                    temp123.transform.parent = transform;
-                    Character = temp123;
+                    Character.transform.parent = transform;
                     Character.name = Splash.Vault.name;
-                    temp123.transform.localPosition = Vector3.zero;
+                    Character.transform.localPosition = Vector3.zero;
                 }
                 else
                 {
                     Debug.Log("......" + GameConstant.CurrentCharName);
-                    foreach (GameObject var in Splash.UnlockedCharacters)
+                    foreach (GameObject unlockedChar in Splash.UnlockedCharacters)
                     {
-                        Debug.Log("......" + var.name);
-                        if (var.name == GameConstant.CurrentCharName)
+                        Debug.Log("......" + unlockedChar.name);
+                        if (unlockedChar.name == GameConstant.CurrentCharName)
                         {
-                            Debug.Log(var.name);
-                            GameObject temp14 =
-                                (GameObject)Instantiate(var);
-                            temp14.transform.parent = transform;
-                            Character = temp14;
-                            Character.name = var.name;
-                            temp14.transform.localPosition = Vector3.zero;
+                            Debug.Log(unlockedChar.name);
+                            Character =
+                                (GameObject)Instantiate(unlockedChar);
+                            Character.transform.parent = transform;
+                            Character.name = unlockedChar.name;
+                            Character.transform.localPosition = Vector3.zero;
                             break;
                         }
                     }
@@ -152,26 +148,24 @@ public class Player : MonoBehaviour
             if (GameConstant.IsRandomSkateBoardSelected)
             {
                 int indx = UnityEngine.Random.Range(0, Splash.UnlockedSkateboards.Count);
-                GameObject temp12 =
+                Skateboard =
                     (GameObject)Instantiate(Splash.UnlockedSkateboards[indx]);
-                temp12.transform.parent = transform;
-                Skateboard = temp12;
+                Skateboard.transform.parent = transform;
                 Skateboard.transform.name = Splash.UnlockedSkateboards[indx].name;
                 GameConstant.CurrentSkateName = Splash.UnlockedSkateboards[indx].name;
-                temp12.transform.localPosition = Vector3.zero;
+                Skateboard.transform.localPosition = Vector3.zero;
             }
             else
             {
-                foreach (GameObject var in Splash.UnlockedSkateboards)
+                foreach (GameObject unlockedSkate in Splash.UnlockedSkateboards)
                 {
-                    if (var.name == GameConstant.CurrentSkateName)
+                    if (unlockedSkate.name == GameConstant.CurrentSkateName)
                     {
-                        GameObject temp =
-                            (GameObject)Instantiate(var);
-                        temp.transform.parent = transform;
-                        Skateboard = temp;
-                        Skateboard.name = var.name;
-                        temp.transform.localPosition = new Vector3(0f, 0f, 0f);
+                        Skateboard =
+                            (GameObject)Instantiate(unlockedSkate);
+                        Skateboard.transform.parent = transform;
+                        Skateboard.name = unlockedSkate.name;
+                        Skateboard.transform.localPosition = Vector3.zero;
                         break;
                     }
                 }

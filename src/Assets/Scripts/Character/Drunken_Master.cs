@@ -50,8 +50,7 @@ public class Drunken_Master : MonoBehaviour
 		UnityEngine.Object.Destroy(plyr.CrowdBase[1]);
 		UnityEngine.Object.Destroy(plyr.CrowdBase[2]);
 		Boat.IsChinese = true;
-		GameObject[] chineseLights = ChineseLights;
-		foreach (GameObject lamp in chineseLights)
+		foreach (GameObject lamp in ChineseLights)
 		{
 			lamp.transform.parent = null;
 			HOTween.To(lamp.transform, 5f, new TweenParms().Prop("localPosition", new Vector3(0f, 4f, 0f), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart)
