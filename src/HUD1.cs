@@ -17,11 +17,11 @@ public class HUD1 : MonoBehaviour {
 		//When touching
 		if(Input.touches.Length > 0) {
 			if(Input.touches[0].phase == TouchPhase.Moved) {
-				float Deltatime = Input.touches[0].deltaPosition.x * 0.5f * Time.deltaTime;
+				float slideDelta = Input.touches[0].deltaPosition.x * 0.5f * Time.deltaTime;
 				
-				if(Slider.localPosition.x > -1f || Deltatime > 0f)
-				if(Slider.localPosition.x < -0.3f || Deltatime < 0f) {
-					Slider.Translate(new Vector3(Deltatime, 0f, 0f));
+				if(Slider.localPosition.x > -1f || slideDelta > 0f)
+				if(Slider.localPosition.x < -0.3f || slideDelta < 0f) {
+					Slider.Translate(new Vector3(slideDelta, 0f, 0f));
 				}
 				
 				if(Input.touches[0].deltaPosition.x < 0f) {

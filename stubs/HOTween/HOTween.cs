@@ -113,12 +113,12 @@ namespace Holoville.HOTween
             delay = p.delay; loops = p.loops; loopType = p.loopType; ease = p.ease;
             unscaled = p.updateType == UpdateType.TimeScaleIndependentUpdate;
             completeTarget = p.completeTarget; completeMessage = p.completeMessage;
-            Type tt = target == null ? null : target.GetType();
+            Type targetType = target == null ? null : target.GetType();
             foreach (TweenParms.PropSpec s in p.props)
             {
                 Prop pr = new Prop { value = s.value, relative = s.relative };
-                pr.pi = tt == null ? null : tt.GetProperty(s.name, BindingFlags.Public | BindingFlags.Instance);
-                pr.fi = tt == null || pr.pi != null ? null : tt.GetField(s.name, BindingFlags.Public | BindingFlags.Instance);
+                pr.pi = targetType == null ? null : targetType.GetProperty(s.name, BindingFlags.Public | BindingFlags.Instance);
+                pr.fi = targetType == null || pr.pi != null ? null : targetType.GetField(s.name, BindingFlags.Public | BindingFlags.Instance);
                 if (pr.pi == null && pr.fi == null) continue;
                 pr.type = pr.pi != null ? pr.pi.PropertyType : pr.fi.FieldType;
                 props.Add(pr);

@@ -202,10 +202,10 @@ public class Player : MonoBehaviour
         TotalCoinsCollected = 0;
         Splash.TotalPlayCount += 1;
         AndroidGoogleAnalytics.instance.SendEvent("Gameruns per Session", "Count", Splash.TotalPlayCount.ToString(), 0);
-        Dictionary<string, object> eventDetailsGROSGA = new Dictionary<string, object>() {
+        Dictionary<string, object> eventDetails = new Dictionary<string, object>() {
                     {"Count", Splash.TotalPlayCount.ToString()}
                 };
-        UnityEngine.Cloud.Analytics.UnityAnalytics.CustomEvent("Gameruns per Session", eventDetailsGROSGA);
+        UnityEngine.Cloud.Analytics.UnityAnalytics.CustomEvent("Gameruns per Session", eventDetails);
 
         Invoke("StartMusic", 0.3f);
         TotalStuntsPerformed = 0;
@@ -298,10 +298,10 @@ public class Player : MonoBehaviour
                     EaseType.Linear).UpdateType(UpdateType.TimeScaleIndependentUpdate));
 
             AndroidGoogleAnalytics.instance.SendEvent("Did a Stunt ", "Stunt Name", Stunts.StuntName, 0);
-            Dictionary<string, object> eventDetailsGROSGA = new Dictionary<string, object>() {
+            Dictionary<string, object> eventDetails = new Dictionary<string, object>() {
                     {"Stunt Name", Stunts.StuntName}
                 };
-            UnityEngine.Cloud.Analytics.UnityAnalytics.CustomEvent("Did a Stunt", eventDetailsGROSGA);
+            UnityEngine.Cloud.Analytics.UnityAnalytics.CustomEvent("Did a Stunt", eventDetails);
         }
     }
 
@@ -873,10 +873,10 @@ public class Player : MonoBehaviour
         RewindPopup.SetActive(false);
 
         AndroidGoogleAnalytics.instance.SendEvent("Clicked Revive", string.Empty, string.Empty, 0);
-        Dictionary<string, object> eventDetailsGROSGA = new Dictionary<string, object>() {
+        Dictionary<string, object> eventDetails = new Dictionary<string, object>() {
                     {string.Empty, string.Empty}
                 };
-        UnityEngine.Cloud.Analytics.UnityAnalytics.CustomEvent("Clicked Revive", eventDetailsGROSGA);
+        UnityEngine.Cloud.Analytics.UnityAnalytics.CustomEvent("Clicked Revive", eventDetails);
     }
 
     private void StopRewinding()

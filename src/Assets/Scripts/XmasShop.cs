@@ -82,10 +82,10 @@ public class XmasShop : MonoBehaviour {
 			}
 			GameConstant.IsRandomCharacterSelected=false;
 			CurrentCharacter.renderer.material=UnlockedMaterial;
-			foreach(GameObject tmpSkate in Splash.LockedSimpleCharacters) {
-				if(tmpSkate.name==GameConstant.CurrentCharName) {
-					Splash.LockedSimpleCharacters.Remove(tmpSkate);
-					Splash.UnlockedCharacters.Add(tmpSkate);
+			foreach(GameObject lockedCharacter in Splash.LockedSimpleCharacters) {
+				if(lockedCharacter.name==GameConstant.CurrentCharName) {
+					Splash.LockedSimpleCharacters.Remove(lockedCharacter);
+					Splash.UnlockedCharacters.Add(lockedCharacter);
 					break;
 				}
 			}			

@@ -9,8 +9,8 @@ public class MeshMerger : MonoBehaviour {
 	 
 	        meshFilters = new MeshFilter[meshes.Length];
 	        int idCount = 0;
-	        foreach (Object foo in meshes) {
-	            meshFilters[idCount++] = (MeshFilter)foo;
+	        foreach (Object meshComponent in meshes) {
+	            meshFilters[idCount++] = (MeshFilter)meshComponent;
 	        }
         }
         
